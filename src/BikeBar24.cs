@@ -1,0 +1,95 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain race; the markers and label are set in Awake so they are ready before any Start runs.
+/// </summary>
+public class BikeBar24 : MonoBehaviour
+{
+
+	public GameObject bikeBar;                                  //bike bar
+	public GameObject finishPoint;                                  //finish point
+	
+	public GameObject bike_show;                                    //bike show
+	
+	
+	public GameObject achievedTarget;
+	public GameObject[] opponents;
+	
+	UISprite uibike_barSprite;                                  
+	
+	UISprite opponentBarSprite;
+	
+	float finishPointDistance;                                  
+	
+	GameObject player;                                          
+	
+	
+	Vector3 bikeStartPoint;                                     
+	
+	Vector3 bikeEndPoint; 
+	
+	OpponentController opponentScript;
+	
+	UILabel collectedCoins;
+	void Awake(){
+		bikeStartPoint = bike_show.transform.position;
+		
+		bikeEndPoint = bikeStartPoint;
+		bikeEndPoint.x = -bikeEndPoint.x;
+		
+		collectedCoins = achievedTarget.GetComponent<UILabel>();
+
+		// The goal label starts empty.
+		collectedCoins.text="";
+	}
+
+	void Start ()
+	{
+		player = GameObject.FindGameObjectWithTag("Player");
+		
+		uibike_barSprite = bikeBar.GetComponent<UISprite>();
+		
+		finishPointDistance = Vector3.Distance(player.transform.position, finishPoint.transform.position);
+
+		// Only the first opponent is boosted.
+		opponents[0].GetComponent<OpponentController>().max_speed = opponents[0].GetComponent<OpponentController>().max_speed+0.02f;
+	}
+	
+	void Update ()
+	{
+		uibike_barSprite.fillAmount = Mathf.InverseLerp(finishPointDistance, 0f, Vector3.Distance(player.transform.position, finishPoint.transform.position));
+		
+		bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
+		
+		if (GameController.isLevelComplete && PlayerController.thisLevelCash==0)
+		{
+			int cnt=0;
+			foreach(GameObject opps in opponents){
+				if(opps.GetComponent<OpponentController>().isOnFinishPoint){
+					cnt++;
+				}
+			}
+			// With two or more opponents ahead no reward is set.
+			if(cnt==0){
+				PlayerController.thisLevelCash=3000;
+			}
+			else if(cnt==1){
+				PlayerController.thisLevelCash =1500;
+			}
+			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+		}
+		
+		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer)
+		{
+			// Both branches give the same out-of-time reason.
+			if (sec_display.sec2 <= 0)
+			{
+				LevelFailed.reasonText = "Out of time.";
+			}
+			else
+			{
+				LevelFailed.reasonText = "Out of time";
+			}
+		}
+	}
+}

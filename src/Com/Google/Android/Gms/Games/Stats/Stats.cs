@@ -1,0 +1,17 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    using Com.Google.Android.Gms.Common.Api;
+
+    public interface Stats
+    {
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
+    }
+
+    /// <summary>
+    /// Carries the loaded PlayerStats and, through Result, a Status.
+    /// </summary>
+    public interface Stats_LoadPlayerStatsResult : Result
+    {
+        PlayerStats getPlayerStats();
+    }
+}

@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// Only member, so it is also the default value.
+        /// </summary>
+        CustomTemplate
+    }
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Query methods such as GetTags and IdsAvailable return void, so their results must arrive another
+/// way.
+/// </summary>
+public interface OneSignalPlatform
+{
+    void SetLogLevel(OneSignal.LOG_LEVEL logLevel, OneSignal.LOG_LEVEL visualLevel);
+    void RegisterForPushNotifications();
+
+    void SendTag(string tagName, string tagValue);
+    void SendTags(IDictionary<string, string> tags);
+    void GetTags();
+    void DeleteTag(string key);
+    void DeleteTags(IList<string> keys);
+
+    void IdsAvailable();
+
+	void SetSubscription (bool enable);
+
+    void PostNotification(Dictionary<string, object> data);
+
+    void SyncHashedEmail(string email);
+    /**
+    Call if you want to prompt the user for location permissions.
+    This will bypass auto-prompt setting defined in OneSignal iOS Dashboard
+    Android: You should already manually request permissions
+    */
+    void PromptLocation();
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class lock_unlock_SF : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // Unlocks only when TotalCash equals exactly 50000, checked every frame.
+        if (PlayerPrefs.GetInt("TotalCash") == 50000)
+        {
+
+
+            gameObject.GetComponent<BoxCollider>().enabled = true;
+            gameObject.GetComponent<UISprite>().enabled = false;
+        }
+    }
+}
