@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static partial class Host
+{
+	static void BuildLevelPanels(int index) { }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts a scene as the host does, from fresh PlayerPrefs and input.</summary>
+static class Play
+{
+	public static void Scene(int index, params (string key, int value)[] prefs)
+	{
+		Host.Init();
+		PlayerPrefs.DeleteAll();
+		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+		Input.touches = new Touch[0];
+		Input.acceleration = Vector3.zero;
+		Input.mouseHeld = false;
+		foreach (KeyCode k in System.Enum.GetValues(typeof(KeyCode))) Input.SetKey(k, false);
+		SystemInfo.supportsAccelerometer = true;
+		Application.openedURL = null;
+		Application.quitRequested = false;
+		Random.InitState(1);
+		Engine.errors.Clear();
+		SceneManager.LoadScene(index);
+		Engine.Frame();
+	}
+
+	/// <summary>Clicks a wired handler ("Object.Method") and runs the frames that follow.</summary>
+	public static void Click(string handler, float seconds = 0.1f)
+	{
+		Assert.True(Host.Click(handler), handler + " is not on screen");
+		Engine.Run(seconds);
+	}
+
+	public static string Label(string name)
+	{
+		return GameObject.Find(name).GetComponent<UILabel>().text;
+	}
+}
