@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static partial class Host
+{
+	static void BuildLevelHud(int index) { }
+}
