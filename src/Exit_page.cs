@@ -5,8 +5,6 @@ using GooglePlayGames;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 using GoogleMobileAds.Api;
-using OneSignalPush;
-using OneSignalPush.MiniJSON;
 
 public class Exit_page : MonoBehaviour {
 

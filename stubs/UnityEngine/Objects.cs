@@ -209,7 +209,7 @@ namespace UnityEngine
 				object v = f.GetValue(this);
 				if (v is Array) v = ((Array)v).Clone();
 				else if (v is IList && v.GetType().IsGenericType) v = Activator.CreateInstance(v.GetType(), v);
-				else if (v != null && !(v is Object) && v.GetType().IsClass && v.GetType().IsSerializable && !(v is string))
+				else if (v != null && !(v is Object) && v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && !(v is string))
 					v = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
 				f.SetValue(c, v);
 			}
@@ -234,7 +234,7 @@ namespace UnityEngine
 		{
 			for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly && !f.IsNotSerialized) yield return f;
+					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false)) yield return f;
 		}
 	}
 
