@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A car with indexNo 2 picks the paired lane the first time it slows. It blinks toward that lane
-/// and checks both sides with rays before switching.
+/// and checks both sides with rays, then moves over once they are clear.
 /// </summary>
 public class AutoContollTraffic : MonoBehaviour
 {
@@ -126,7 +126,7 @@ public class AutoContollTraffic : MonoBehaviour
 			{
 				// The rays are checked in order: front diagonal, front side, rear side, rear
 				// diagonal. Any Vehicle or Player hit blocks the change. changeLaneNow becomes
-				// true only when all are clear, and it never resets.
+				// true only when all are clear, and it never resets: the car then moves over.
 				if (Physics.Raycast (rayFrontLeft, out hit, dist_diagonal) && (hit.transform.tag == "Vehicle" || hit.transform.tag == "Player")) 
 				{
 					Debug.DrawLine (rayFrontLeft.origin, hit.point, Color.red); 
@@ -224,7 +224,10 @@ public class AutoContollTraffic : MonoBehaviour
 				
 				leftIndicator.SetActive(false);
 			}
-			
+			if(changeLaneNow)
+			{
+				ChangingLane(targetPos);
+			}
 		}
 	}
 	
@@ -322,7 +325,7 @@ public class AutoContollTraffic : MonoBehaviour
 	void ChangingLane(Vector3 targetPos)
 	{
 		xPos = Mathf.MoveTowards(transform.position.x, targetPos.x, Time.deltaTime);
-		transform.position += new Vector3(xPos, 0, 0);
+		transform.position = new Vector3(xPos, transform.position.y, transform.position.z);
 		transform.rotation = Quaternion.RotateTowards(transform.rotation, targetRotation, Time.deltaTime);
 		if(transform.position.x == lane1.transform.position.x)
 		{
@@ -336,13 +339,13 @@ public class AutoContollTraffic : MonoBehaviour
 			transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.identity, Time.deltaTime*100.0f);
 			canChangeLane = false;
 		}
-		if(transform.position == lane3.transform.position)
+		if(transform.position.x == lane3.transform.position.x)
 		{
 			transform.parent = lane3.transform;
 			transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.identity, Time.deltaTime*100.0f);
 			canChangeLane = false;
 		}
-		if(transform.position == lane4.transform.position)
+		if(transform.position.x == lane4.transform.position.x)
 		{
 			transform.parent = lane4.transform;
 			transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.identity, Time.deltaTime*100.0f);

@@ -43,15 +43,14 @@ public class BikeBar15 : MonoBehaviour {
             for_bike_show = uibike_barSprite.fillAmount;
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
-            // The threshold is strictly over 80, so 81 coins is the first count that sets the
-            // flag. The flag is never cleared here.
-            if (PlayerController.thisLevelCoins > 80 && !sec_display.notFailOnTimer)
+            // 80 coins is the first count that sets the flag. The flag is never cleared here.
+            if (PlayerController.thisLevelCoins >= 80 && !sec_display.notFailOnTimer)
             {
                 sec_display.notFailOnTimer = true;
             }
 
             // This is set before the scoring block, so the same frame writes the result and cash.
-            if ( sec_display.sec2 <= 0 && PlayerController.thisLevelCoins > 80 && !GameController.isLevelComplete)
+            if ( sec_display.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete)
             {
                 GameController.isLevelComplete = true;
             }

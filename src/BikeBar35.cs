@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// HUD for a level whose target is 30 coins plus 30 seconds at 100 km/h; shows progress and the
+/// HUD for a level whose target is 30 coins plus 20 seconds at 100 km/h; shows progress and the
 /// result messages.
 /// </summary>
 public class BikeBar35 : MonoBehaviour
@@ -102,10 +102,10 @@ public class BikeBar35 : MonoBehaviour
         if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 
             // Failing on both counts at once falls through to the plain "Out of time" message.
-            if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins < 30 && SecDisplayLevel35.surviveSec >= 30) {
+            if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins < 30 && SecDisplayLevel35.surviveSec >= 20) {
                 LevelFailed.reasonText = "Out of time. You got " + PlayerController.thisLevelCoins + " coins only.";
              }
-             else if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins >= 30 && SecDisplayLevel35.surviveSec < 30) {
+             else if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins >= 30 && SecDisplayLevel35.surviveSec < 20) {
                 LevelFailed.reasonText = "Out of time. You maitained 100 kmph for" + SecDisplayLevel35.surviveSec + " seconds only.";
              }
 

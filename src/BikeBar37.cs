@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// HUD for a level whose target is 5 close passes plus 35 seconds at 100 km/h; this level counts
+/// HUD for a level whose target is 5 close passes plus 30 seconds at 100 km/h; this level counts
 /// close passes, not coins.
 /// </summary>
 public class BikeBar37 : MonoBehaviour
@@ -103,12 +103,11 @@ public class BikeBar37 : MonoBehaviour
         if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 
              
-            // The speed threshold here is 35 seconds, not 30. Missing both targets gives the
-            // general message.
-            if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass < 5 && SecDisplayLevel37.surviveSec >= 35) {
+            // Missing both targets gives the general message.
+            if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass < 5 && SecDisplayLevel37.surviveSec >= 30) {
                 LevelFailed.reasonText = "Out of time. You did " + ClosePass.countClosePass + " close passes only.";
              }
-             else if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass >= 5 && SecDisplayLevel37.surviveSec < 35) {
+             else if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass >= 5 && SecDisplayLevel37.surviveSec < 30) {
                 LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel37.surviveSec + " seconds only.";
              }
 

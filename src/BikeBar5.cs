@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Coin level: more than 80 coins when the time runs out completes the race.
+/// Coin level: at least 80 coins when the time runs out completes the race.
 /// </summary>
 public class BikeBar5 : MonoBehaviour
 {
@@ -50,17 +50,17 @@ public class BikeBar5 : MonoBehaviour
 			for_bike_show = uibike_barSprite.fillAmount;
 			
 			bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
-			// The threshold is strictly more than 80, so exactly 80 coins does not count.
-			if (PlayerController.thisLevelCoins > 80 && !sec_display.notFailOnTimer) {
+			// The threshold is at least 80 coins, the goal the level shows.
+			if (PlayerController.thisLevelCoins >= 80 && !sec_display.notFailOnTimer) {
 				sec_display.notFailOnTimer = true;
 			}
 
-			if (sec_display.sec2 <= 0 && PlayerController.thisLevelCoins > 80 && !GameController.isLevelComplete) {
+			if (sec_display.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			if (GameController.isLevelComplete) {
 				LevelComplete.reasonText = "Race Completed. You collected " + PlayerController.thisLevelCoins + " coins.";
-				// 100 or more gives 3000, 91 to 99 gives 1500 and 81 to 90 gives 500.
+				// 100 or more gives 3000, 91 to 99 gives 1500 and 80 to 90 gives 500.
 				if (PlayerController.thisLevelCoins >= 100) {
 					PlayerController.thisLevelCash = 3000;
 				} else if (PlayerController.thisLevelCoins < 100 && PlayerController.thisLevelCoins > 90) {

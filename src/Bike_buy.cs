@@ -112,8 +112,7 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
     {
         if (!_once)
         {
-            // Reads the field coin instead of PlayerPrefs, and that field is never assigned here.
-            if (coin >= 5000 && PlayerPrefs.GetInt ("bike_4price")<=0)
+            if (PlayerPrefs.GetInt ("coin") >= 5000 && PlayerPrefs.GetInt ("bike_4price")<=0)
             {
                 buy_fir.animation_2.SetTrigger("Down_buy");
                 buy_4 = true;

@@ -11,8 +11,8 @@ public class Coin : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// coins only counts frames; the label shows the saved coins_count instead.
+		// coins only counts frames; the label shows the saved coins.
 		coins++;
-		counttext.text = "coins =" + PlayerPrefs.GetInt ("coins_count").ToString ();
+		counttext.text = "coins =" + PlayerPrefs.GetInt ("coin").ToString ();
 	}
 }

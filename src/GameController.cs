@@ -209,7 +209,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	void SetTarget()
 	{
-		if(SceneManager.GetActiveScene().name=="EndLess")
+		if(SceneManager.GetActiveScene().name=="Endless")
 		{
 			targetString=" ";
 		}

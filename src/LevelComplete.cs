@@ -258,8 +258,8 @@ public class LevelComplete : MonoBehaviour {
 	public void OnLeagueClick ()
 	{
 		if (GameController.isTouchEnable) {
-			// This uses the same exit flag as the spin wheel.
-			SpeedoMeter.spinWheelPressed = true;
+			// Reload goes back to this level's league list.
+			SpeedoMeter.isLeaguePressed = true;
 			this.tweenPos.enabled = true;
 			this.tweenPos.PlayReverse ();
 			this.completeContainer.GetComponent<TweenRotation> ().PlayReverse ();

@@ -564,7 +564,7 @@ public class PlayerController : MonoBehaviour
                 GameController.isLevelComplete = true;
             }
 
-          else  if (SceneManager.GetActiveScene().name == "35" && SecDisplayLevel35.surviveSec >= 30 && thisLevelCoins >= 30)
+          else  if (SceneManager.GetActiveScene().name == "35" && SecDisplayLevel35.surviveSec >= 20 && thisLevelCoins >= 30)
             {
                 GameController.isLevelComplete = true;
             }
@@ -574,7 +574,7 @@ public class PlayerController : MonoBehaviour
                 GameController.isLevelComplete = true;
             }
 
-          else  if (SceneManager.GetActiveScene().name == "37" && SecDisplayLevel37.surviveSec >= 35 && ClosePass.countClosePass >= 5)
+          else  if (SceneManager.GetActiveScene().name == "37" && SecDisplayLevel37.surviveSec >= 30 && ClosePass.countClosePass >= 5)
             {
                 GameController.isLevelComplete = true;
             }

@@ -11,21 +11,21 @@ private AsyncOperation ao;
 		// Any other value does nothing.
 		if(PlayerPrefs.GetInt ("comeback")==1)
 		{
-			SceneManager.LoadScene (0);
+			ao = SceneManager.LoadSceneAsync (0);
 		}
 		
 		if(PlayerPrefs.GetInt ("comeback")==2)
 		{
-			SceneManager.LoadScene (1);
+			ao = SceneManager.LoadSceneAsync (1);
 		}
 		if(PlayerPrefs.GetInt ("comeback")==3)
 		{
-			SceneManager.LoadScene (2);
+			ao = SceneManager.LoadSceneAsync (2);
 		}
 	}
 	
 	/// <summary>
-	/// The full-screen loading button only appears once ao is set, and this script never sets it.
+	/// The full-screen loading button only appears once On_click has set ao.
 	/// </summary>
 	void OnGUI() {
 		GUI.skin.button.fontSize = Screen.width / 10;

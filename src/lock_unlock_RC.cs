@@ -13,8 +13,8 @@ public class lock_unlock_RC : MonoBehaviour
     void Update()
     {
 
-        // Unlocks only when TotalCash equals exactly 15000, checked every frame.
-        if (PlayerPrefs.GetInt("TotalCash") == 15000)
+        // Unlocks once TotalCash reaches 15000, checked every frame.
+        if (PlayerPrefs.GetInt("TotalCash") >= 15000)
         {
 
 

@@ -13,8 +13,8 @@ public class lock_unlock_SC : MonoBehaviour
     void Update()
     {
 
-        // Unlocks only when TotalCash equals exactly 25000, checked every frame.
-        if (PlayerPrefs.GetInt("TotalCash") == 25000)
+        // Unlocks once TotalCash reaches 25000, checked every frame.
+        if (PlayerPrefs.GetInt("TotalCash") >= 25000)
         {
 
 

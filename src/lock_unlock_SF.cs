@@ -13,8 +13,8 @@ public class lock_unlock_SF : MonoBehaviour
     void Update()
     {
 
-        // Unlocks only when TotalCash equals exactly 50000, checked every frame.
-        if (PlayerPrefs.GetInt("TotalCash") == 50000)
+        // Unlocks once TotalCash reaches 50000, checked every frame.
+        if (PlayerPrefs.GetInt("TotalCash") >= 50000)
         {
 
 

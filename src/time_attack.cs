@@ -9,9 +9,9 @@ public class time_attack : MonoBehaviour {
 	}
 	public void TimeAttack()
 	{	
-		// Loads scene 11 asynchronously. Setting ao makes OnGUI cover the screen with a loading
+		// Loads scene 12 asynchronously. Setting ao makes OnGUI cover the screen with a loading
 		// button.
-		ao = SceneManager.LoadSceneAsync(11);
+		ao = SceneManager.LoadSceneAsync(12);
 					
 	}
 	
