@@ -14,7 +14,7 @@ public static class Program
 		int scene = args.Length > 0 ? int.Parse(args[0]) : 0;
 		float seconds = args.Length > 1 ? float.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture) : 10f;
 		Host.Init();
-		SceneManager.LoadScene(scene);
+		Engine.Load(scene);
 		Engine.Frame();
 		for (int i = 2; i < args.Length; i++)
 		{

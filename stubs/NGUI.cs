@@ -58,6 +58,8 @@ public abstract class UITweener : MonoBehaviour
 	public float delay;
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
+	/// <summary>The tween whose finish handlers are running.</summary>
+	public static UITweener current;
 	float factor, direction = 1f, startTime;
 	bool running;
 
@@ -89,7 +91,14 @@ public abstract class UITweener : MonoBehaviour
 		{
 			enabled = false;
 			running = false;
-			foreach (EventDelegate d in onFinished.ToArray()) d.Execute();
+			// As NGUI: a tween replayed from its own finish handler does not call that handler again.
+			if (current != this)
+			{
+				UITweener before = current;
+				current = this;
+				foreach (EventDelegate d in onFinished.ToArray()) d.Execute();
+				current = before;
+			}
 		}
 	}
 

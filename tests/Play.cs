@@ -21,7 +21,7 @@ static class Play
 		Application.quitRequested = false;
 		Random.InitState(1);
 		Engine.errors.Clear();
-		SceneManager.LoadScene(index);
+		Engine.Load(index);
 		Engine.Frame();
 	}
 

@@ -24,8 +24,8 @@ namespace UnityEngine
 		static readonly List<Object> doomed = new List<Object>();
 		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
 		internal static Scene activeScene;
-		static int building, frame, pendingScene = -1;
-		static bool inFrame;
+		internal static int pendingScene = -1;
+		static int building, frame;
 		static GameObject mouseTarget;
 		static bool mouseWasHeld;
 
@@ -61,7 +61,6 @@ namespace UnityEngine
 		/// <summary>One frame, in Unity's order.</summary>
 		public static void Frame()
 		{
-			inFrame = true;
 			frame++;
 			RunStarts();
 			CallAll("FixedUpdate");
@@ -76,23 +75,18 @@ namespace UnityEngine
 			RunRoutines(true);
 			RunDestroys();
 			Time.time += Time.deltaTime;
-			inFrame = false;
 			if (pendingScene >= 0)
 			{
 				int s = pendingScene;
 				pendingScene = -1;
-				LoadNow(s);
+				Load(s);
 			}
 		}
 
-		internal static void LoadScene(int index)
+		/// <summary>The host's start: loads a scene at once (the game's own loads switch at the end of a frame).</summary>
+		public static void Load(int index)
 		{
-			if (inFrame) pendingScene = index;
-			else LoadNow(index);
-		}
-
-		static void LoadNow(int index)
-		{
+			pendingScene = -1;
 			foreach (GameObject go in objects)
 				if (!go.transform.root.gameObject.keep) go.destroyed = true;
 			foreach (GameObject go in objects)
@@ -449,10 +443,11 @@ namespace UnityEngine.SceneManagement
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
 		public static Scene GetActiveScene() { return Engine.activeScene; }
-		public static void LoadScene(int sceneBuildIndex) { Engine.LoadScene(sceneBuildIndex); }
+		// A load never completes inside the call: the old scene runs on to the end of the frame.
+		public static void LoadScene(int sceneBuildIndex) { Engine.pendingScene = sceneBuildIndex; }
 		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
 		{
-			Engine.LoadScene(sceneBuildIndex);
+			Engine.pendingScene = sceneBuildIndex;
 			return new AsyncOperation();
 		}
 		internal static void RaiseLoaded(Scene scene)
