@@ -10,6 +10,8 @@ static class Play
 	public static void Scene(int index, params (string key, int value)[] prefs)
 	{
 		Host.Init();
+		// The menu's picture comes from this machine, not the network.
+		if (Host.pictureUrl == null) Host.pictureUrl = "file:///dev/null";
 		PlayerPrefs.DeleteAll();
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
 		Input.touches = new Touch[0];
