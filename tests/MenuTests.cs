@@ -330,7 +330,7 @@ public class MenuTests
 	}
 
 	// player_index for every owned bike and rider; a fresh save starts with bike 1 and rider 1.
-	// Bike 4's models show but set no player_index (see the report).
+	// Bike 4's models show but combination_bike_char sets no player_index for them.
 	[Fact]
 	public void EachBikeAndRiderHasItsModelAndPlayerIndex()
 	{
