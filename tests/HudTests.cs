@@ -6,19 +6,10 @@ using Xunit;
 /// Scene 12 is Time Attack, scene N + 12 level N.</summary>
 public class HudTests
 {
-	/// <summary>Loads a level and runs its 2 s countdown out.</summary>
-	static void Start(int scene, params (string key, int value)[] prefs)
-	{
-		Play.Scene(scene, prefs);
-		Engine.Run(2.1f);
-	}
-
-	static GameObject Player() { return GameObject.FindWithTag("Player"); }
-
 	/// <summary>The rider rides onto the finish line.</summary>
 	static void Finish()
 	{
-		Player().transform.position = GameObject.Find("FinishPoint").transform.position;
+		Play.Player().transform.position = GameObject.Find("FinishPoint").transform.position;
 		Engine.Frame();
 	}
 
@@ -26,7 +17,7 @@ public class HudTests
 	static void Coins(int count)
 	{
 		GameObject coin = Object.FindObjectsOfType<InstantiateController>()[0].coin;
-		for (int i = 0; i < count; i++) Object.Instantiate(coin, Player().transform.position, Quaternion.identity);
+		for (int i = 0; i < count; i++) Object.Instantiate(coin, Play.Player().transform.position, Quaternion.identity);
 		Engine.Frame();
 	}
 
@@ -41,7 +32,7 @@ public class HudTests
 	[Fact] // job 17
 	public void PowerUpsSpendTheStockAndRunOutWithTheirBars()
 	{
-		Start(11, ("shield", 2), ("booster", 1), ("magnet", 1));
+		Play.Level(11, ("shield", 2), ("booster", 1), ("magnet", 1));
 		Assert.Equal("2", Play.Label("ShieldStock"));
 		Assert.Null(GameObject.Find("ShieldBar"));
 		Play.Click("SpeedoMeter.OnUSeBoosterClick");
@@ -50,7 +41,7 @@ public class HudTests
 		Play.Click("PowerUps.OnShieldClick");
 		Assert.Equal("1", Play.Label("ShieldStock"));
 		Assert.Equal(1, PlayerPrefs.GetInt("shield"));
-		Assert.True(PlayerController.isGotShield && Player().GetComponent<Collider>().isTrigger);
+		Assert.True(PlayerController.isGotShield && Play.Player().GetComponent<Collider>().isTrigger);
 		Play.Click("PowerUps.OnBoosterClick");
 		Assert.Equal(1, PlayerPrefs.GetInt("booster"));
 		Play.Click("PowerUps.OnMagnetClick");
@@ -61,11 +52,11 @@ public class HudTests
 		Assert.InRange(Fill("MagnetBar"), 0.6f, 0.66f);
 
 		Engine.Run(8f);
-		Assert.False(PlayerController.isGotShield || Player().GetComponent<Collider>().isTrigger);
+		Assert.False(PlayerController.isGotShield || Play.Player().GetComponent<Collider>().isTrigger);
 		Assert.Null(GameObject.Find("ShieldBar"));
 		Play.Click("PowerUps.OnBoosterClick");
 		Assert.Equal("0", Play.Label("BoosterStock"));
-		Assert.True(PlayerController.useBoosterNow && Player().GetComponent<Collider>().isTrigger);
+		Assert.True(PlayerController.useBoosterNow && Play.Player().GetComponent<Collider>().isTrigger);
 		Engine.Run(5f);
 		Assert.False(PlayerController.isGotMagnet);
 		Assert.InRange(Fill("BoosterBar"), 0.6f, 0.7f);
@@ -73,14 +64,14 @@ public class HudTests
 		Engine.Run(10.5f);
 		Assert.False(PlayerController.useBoosterNow || PlayerController.isGotBooster);
 		Assert.Null(GameObject.Find("BoosterBar"));
-		Assert.Equal(0.6f, Player().GetComponent<PlayerController>().max_player_speed, 3);
+		Assert.Equal(0.6f, Play.Player().GetComponent<PlayerController>().max_player_speed, 3);
 		Assert.Empty(Engine.errors);
 	}
 
 	[Fact] // job 21: level 5, 80 coins when the time is out
 	public void Level5CompletesWithEightyCoinsAtTheEndOfTheTime()
 	{
-		Start(17);
+		Play.Level(17);
 		Assert.Equal("60", Play.Label("Timer"));
 		Assert.Equal(" / 100", Play.Label("Target"));
 		Coins(80);
@@ -103,7 +94,7 @@ public class HudTests
 	{
 		foreach ((int left, int cash) in new[] { (12, 3000), (7, 1500), (3, 500) })
 		{
-			Start(23);
+			Play.Level(23);
 			Until(left);
 			Assert.False(GameController.isLevelComplete);
 			Finish();
@@ -118,7 +109,7 @@ public class HudTests
 	[InlineData(2, false, "Out of time.You have only 2 close overtakes.")]
 	public void TimerRunningOutEndsTheLevel(int passes, bool complete, string reason)
 	{
-		Start(14);
+		Play.Level(14);
 		ClosePass.countClosePass = passes;
 		Engine.Run(59f);
 		Assert.False(GameController.isLevelComplete || GameController.isLevelFailed);
@@ -134,7 +125,7 @@ public class HudTests
 	[InlineData(4, false, "You have only 4 close overtakes.")]
 	public void FinishLineChecksTheLevelsGoal(int passes, bool complete, string reason)
 	{
-		Start(34);
+		Play.Level(34);
 		ClosePass.countClosePass = passes;
 		Engine.Frame();
 		Assert.Equal(passes.ToString(), Play.Label("AchievedTarget"));
@@ -153,7 +144,7 @@ public class HudTests
 	{
 		foreach (int held in new[] { seconds - 1, seconds })
 		{
-			Start(scene);
+			Play.Level(scene);
 			Host.HoldAccelerator();
 			Coins(30);
 			ClosePass.countClosePass = 5;
@@ -170,7 +161,7 @@ public class HudTests
 	{
 		foreach (int coins in new[] { 79, 80 })
 		{
-			Start(27);
+			Play.Level(27);
 			Coins(coins);
 			Engine.Run(90.5f);
 			Assert.Equal(coins >= 80, GameController.isLevelComplete);
@@ -183,7 +174,7 @@ public class HudTests
 	{
 		foreach ((int record, int kept) in new[] { (30, 10), (5, 5) })
 		{
-			Start(12, ("TimeAttackRecord", record));
+			Play.Level(12, ("TimeAttackRecord", record));
 			Until(50);
 			Finish();
 			Assert.Equal(1000, PlayerController.thisLevelCash);
@@ -227,7 +218,7 @@ public class HudTests
 	{
 		Play.Scene(14, ("CountNotification", 5));
 		Assert.Null(GameObject.Find("TapToAccelerate"));
-		Start(14, ("CountNotification", 4));
+		Play.Level(14, ("CountNotification", 4));
 		Assert.NotNull(GameObject.Find("TapToAccelerate"));
 		Play.Click("PauseController.OnPauseClick");
 		Assert.Null(GameObject.Find("TapToAccelerate"));

@@ -5,21 +5,11 @@ using Xunit;
 /// <summary>Jobs 12-16, 18-20, 7's and 22's level parts: the level's world from the countdown on.</summary>
 public class LevelTests
 {
-	static GameObject Player() { return GameObject.FindWithTag("Player"); }
-
 	/// <summary>A finger on a pedal where the camera shows it (MultiTouchScript raycasts it).</summary>
 	static void Press(string pedal)
 	{
 		Vector3 spot = Camera.main.WorldToScreenPoint(GameObject.Find(pedal).transform.position);
 		Input.touches = new[] { new Touch { position = spot } };
-	}
-
-	/// <summary>Starts a level and runs its 2 s countdown out.</summary>
-	static void Start(int scene, params (string key, int value)[] prefs)
-	{
-		Play.Scene(scene, prefs);
-		Engine.Run(2.1f);
-		Assert.True(GameController.isStartNow);
 	}
 
 	/// <summary>One of the scene's traffic cars, put in a lane at x, z (as the lane controllers spawn them).</summary>
@@ -34,14 +24,14 @@ public class LevelTests
 	/// <summary>A pickup the scene's spawner holds, dropped where the bike is.</summary>
 	static void Drop(GameObject pickup)
 	{
-		Object.Instantiate(pickup, Player().transform.position, Quaternion.identity);
+		Object.Instantiate(pickup, Play.Player().transform.position, Quaternion.identity);
 	}
 
 	[Fact] // jobs 12 and 7
 	public void LevelStartsWithTheChosenBikeCountdownGoalAndMusic()
 	{
 		Play.Scene(13, ("player_index", 5), ("music_on", 1));
-		Assert.Equal("Bike2Rider2(Clone)", Player().name);
+		Assert.Equal("Bike2Rider2(Clone)", Play.Player().name);
 		Assert.Equal("3", Play.Label("Countdown"));
 		Assert.Null(GameObject.Find("Lanes"));
 		Engine.Run(0.6f);
@@ -66,14 +56,14 @@ public class LevelTests
 	public void UnsetPlayerIndexSpawnsTheFirstBike()
 	{
 		Play.Scene(13);
-		Assert.Equal("Bike1Rider1(Clone)", Player().name);
+		Assert.Equal("Bike1Rider1(Clone)", Play.Player().name);
 		Assert.Equal(1, PlayerPrefs.GetInt("player_index"));
 	}
 
 	[Fact] // job 12: the Endless mend
 	public void EndlessShowsABlankGoalAndKeepsItsWay()
 	{
-		Start(11, ("way", 2));
+		Play.Level(11, ("way", 2));
 		Assert.True(GameController.isEndlessMode && !GameController.isTimeTrial);
 		Assert.Equal(" ", Play.Label("TargetLabel"));
 		Assert.True(GameController.isTwoWay);
@@ -82,7 +72,7 @@ public class LevelTests
 	[Fact] // job 13
 	public void PedalsSpeedUpAndSlowTheBikeAndTiltSteersIt()
 	{
-		Start(14);
+		Play.Level(14);
 		Press("Accelerator");
 		Engine.Run(3f);
 		float fast = PlayerController.player_speed;
@@ -91,18 +81,18 @@ public class LevelTests
 		Engine.Run(1f);
 		Assert.True(PlayerController.isBrakePressed && !PlayerController.isAcceleratorPressed);
 		Assert.True(PlayerController.player_speed < fast);
-		Assert.Contains("SitToBrake", Player().GetComponent<Animator>().triggers);
+		Assert.Contains("SitToBrake", Play.Player().GetComponent<Animator>().triggers);
 		Press("Accelerator");
 		Input.acceleration = new Vector3(0.2f, 0f, 0f);
 		Engine.Run(0.5f);
-		Assert.True(Player().transform.position.x > 0.1f);
-		Assert.Contains("SitToRight", Player().GetComponent<Animator>().triggers);
+		Assert.True(Play.Player().transform.position.x > 0.1f);
+		Assert.Contains("SitToRight", Play.Player().GetComponent<Animator>().triggers);
 	}
 
 	[Fact] // job 13: arrow keys without a tilt sensor
 	public void ArrowKeysRideAndSteer()
 	{
-		Start(14);
+		Play.Level(14);
 		SystemInfo.supportsAccelerometer = false;
 		Input.SetKey(KeyCode.UpArrow, true);
 		Input.SetKey(KeyCode.LeftArrow, true);
@@ -110,7 +100,7 @@ public class LevelTests
 		Engine.Run(1f);
 		Input.SetAxis("Horizontal", 0f);
 		Assert.True(PlayerController.isAcceleratorPressed && PlayerController.player_speed > 0.05f);
-		Assert.True(Player().transform.position.x < -0.2f);
+		Assert.True(Play.Player().transform.position.x < -0.2f);
 		Input.SetKey(KeyCode.UpArrow, false);
 		Engine.Frame();
 		Assert.False(PlayerController.isAcceleratorPressed);
@@ -119,19 +109,19 @@ public class LevelTests
 	[Fact] // job 13: leaning against the road's edge holds the bike there and strikes sparks on that side
 	public void TheRoadEdgeHoldsTheBikeWithSparks()
 	{
-		Start(14);
+		Play.Level(14);
 		Host.HoldAccelerator();
 		Input.acceleration = new Vector3(-0.3f, 0f, 0f);
 		Engine.Run(2f);
-		Assert.Equal(-0.45f, Player().transform.position.x);
-		Assert.True(Player().transform.FindChild("spark").gameObject.activeSelf);
-		Assert.False(Player().transform.FindChild("spark (1)").gameObject.activeSelf);
+		Assert.Equal(-0.45f, Play.Player().transform.position.x);
+		Assert.True(Play.Player().transform.FindChild("spark").gameObject.activeSelf);
+		Assert.False(Play.Player().transform.FindChild("spark (1)").gameObject.activeSelf);
 	}
 
 	[Fact] // job 14
 	public void TrafficFillsEveryLaneMovesAndIsRemovedBehind()
 	{
-		Start(14);
+		Play.Level(14);
 		Host.HoldAccelerator();
 		bool[] filled = new bool[4];
 		for (int f = 0; f < 35 * 12; f++)
@@ -154,7 +144,7 @@ public class LevelTests
 	[Fact] // job 14: the mend, a car blocked in lane 1 moves over to lane 2
 	public void ABlockedCarChangesLane()
 	{
-		Start(14);
+		Play.Level(14);
 		VehicleConroller slow = Car("Beeta", 1, -0.375f, 8f);
 		GameObject.Find("Lane1").GetComponent<Lane1TrafficController>().vehicles[2].GetComponent<AutoContollTraffic>().indexNo = 2; // as the lane spawns it
 		VehicleConroller blocked = Car("Blue_Car", 1, -0.375f, 7.2f);
@@ -170,7 +160,7 @@ public class LevelTests
 	[Fact] // job 14: below 40 km/h two cars a lane, above three
 	public void LanesTakeMoreCarsAtSpeed()
 	{
-		Start(14);
+		Play.Level(14);
 		Assert.Equal(2, GameController.maxAllowedVehiclesInLane);
 		Host.HoldAccelerator();
 		Engine.Run(3f);
@@ -185,7 +175,7 @@ public class LevelTests
 	[Fact] // job 14: the lane gate over the spawn point
 	public void ACarAtTheSpawnPointHoldsItsLane()
 	{
-		Start(14);
+		Play.Level(14);
 		VehicleConroller car = Car("Beeta", 2, -0.125f, 21f);
 		Engine.Run(0.1f);
 		Assert.False(Lane2TrafficController.isInstantiateVehicle);
@@ -200,7 +190,7 @@ public class LevelTests
 	[InlineData(1, false)]
 	public void TwoWayEndlessBringsOncomingTraffic(int way, bool oncoming)
 	{
-		Start(11, ("way", way), ("side", 2));
+		Play.Level(11, ("way", way), ("side", 2));
 		Engine.Run(4f);
 		VehicleConroller[] cars = GameObject.Find("Lane1").GetComponentsInChildren<VehicleConroller>();
 		Assert.Equal(oncoming, cars.Length > 0);
@@ -210,7 +200,7 @@ public class LevelTests
 	[Fact] // job 15
 	public void RoadTexturesScrollAndPassedSegmentsComeBackAhead()
 	{
-		Start(14);
+		Play.Level(14);
 		Host.HoldAccelerator();
 		Engine.Run(12f);
 		Transform road = GameObject.FindWithTag("RoadParent").transform;
@@ -224,7 +214,7 @@ public class LevelTests
 	[Fact] // job 16
 	public void PickupsAddCoinsFuelGiftsSpinsAndPowerUpStock()
 	{
-		Start(16, ("shield", 1));
+		Play.Level(16, ("shield", 1));
 		Host.HoldAccelerator();
 		InstantiateController spawner = Object.FindObjectsOfType<InstantiateController>()[0];
 		foreach (GameObject pickup in new[] { spawner.coin, spawner.shield, spawner.booster, spawner.magnet, spawner.giftBox, spawner.spinWheel })
@@ -247,7 +237,7 @@ public class LevelTests
 	[Fact] // job 16: letters of RASH RACING, the second R as R2
 	public void LettersSpellTheWord()
 	{
-		Start(29);
+		Play.Level(29);
 		InstantiateRash letters = Object.FindObjectsOfType<InstantiateRash>()[0];
 		Drop(letters.rash[0]);
 		Engine.Frame();
@@ -260,7 +250,7 @@ public class LevelTests
 	[Fact] // job 16: the magnet pulls in a coin that would pass beside the bike
 	public void MagnetPullsCoinsIn()
 	{
-		Start(14, ("magnet", 1));
+		Play.Level(14, ("magnet", 1));
 		Host.HoldAccelerator();
 		GameObject coin = Object.FindObjectsOfType<InstantiateController>()[0].coin;
 		Object.Instantiate(coin, new Vector3(0.3f, 0.05f, 2.5f), Quaternion.identity);
@@ -278,7 +268,7 @@ public class LevelTests
 	[InlineData(14, 0)]
 	public void ClosePassCountsAndAddsASecondOnBonusLevels(int scene, int bonus)
 	{
-		Start(scene);
+		Play.Level(scene);
 		Host.HoldAccelerator();
 		Engine.Run(7f);
 		Assert.True(SpeedoMeter.speed_kmph > 70f);
@@ -298,14 +288,14 @@ public class LevelTests
 	[Fact] // job 19
 	public void HittingACarFailsTheLevel()
 	{
-		Start(14);
+		Play.Level(14);
 		Host.HoldAccelerator();
 		Engine.Run(2f);
 		VehicleConroller car = Car("Beeta", 2, 0f, 1.35f);
 		Engine.Run(0.1f);
 		Assert.True(GameController.isLevelFailed && PlayerController.isDestroyPlayer);
 		Assert.True(car.isThisDestroyPlayer);
-		Assert.Null(Player().GetComponent<PlayerController>().character.transform.parent);
+		Assert.Null(Play.Player().GetComponent<PlayerController>().character.transform.parent);
 		Engine.Run(2f);
 		LevelFailed panel = Object.FindObjectsOfType<LevelFailed>()[0];
 		Assert.Equal("You died. Complete the race", panel.transform.FindChild("Reason").GetComponent<UILabel>().text);
@@ -314,7 +304,7 @@ public class LevelTests
 	[Fact] // job 19: with a shield the bike smashes cars, which level 6 counts
 	public void AShieldSmashesCars()
 	{
-		Start(18, ("shield", 1));
+		Play.Level(18, ("shield", 1));
 		Host.HoldAccelerator();
 		Engine.Run(2f);
 		Play.Click("PowerUps.OnShieldClick");
@@ -332,11 +322,11 @@ public class LevelTests
 	[Fact] // job 20
 	public void AnOpponentRacesToTheFinish()
 	{
-		Start(30);
+		Play.Level(30);
 		OpponentController rival = GameObject.FindWithTag("Opponent").GetComponent<OpponentController>();
 		UISprite bar = rival.bikeBar.GetComponent<UISprite>();
 		Engine.Run(20f);
-		Assert.True(rival.transform.position.z > Player().transform.position.z + 20f);
+		Assert.True(rival.transform.position.z > Play.Player().transform.position.z + 20f);
 		Assert.InRange(bar.fillAmount, 0.1f, 0.9f);
 		for (int f = 0; f < 35 * 40 && !rival.isOnFinishPoint; f++) Engine.Frame();
 		Assert.True(rival.isOnFinishPoint);
@@ -360,7 +350,7 @@ public class LevelTests
 		Assert.True(CameraController.isCameraSet);
 		Play.Click("Main Camera.CameraButtonClick");
 		Assert.Equal(60f, Camera.main.fieldOfView);
-		Assert.Equal(0.6f, Player().transform.position.z);
+		Assert.Equal(0.6f, Play.Player().transform.position.z);
 		Assert.Equal(0.44f, cam.transform.position.y);
 		Assert.True(cam.transform.rotation == Quaternion.Euler(31.3f, 0f, 0f));
 		Play.Click("Main Camera.CameraButtonClick");

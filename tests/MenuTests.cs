@@ -3,14 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>Jobs 1-7, 32 and 33 through the main menu (0), the garage (1) and the character select (2).</summary>
 public class MenuTests
 {
-	static int ActiveScene { get { return SceneManager.GetActiveScene().buildIndex; } }
-
 	static string[] Triggers(string animator)
 	{
 		return GameObject.Find(animator).GetComponent<Animator>().triggers.ToArray();
@@ -41,7 +38,7 @@ public class MenuTests
 		Assert.True(Host.Click(button));
 		Engine.Frame();
 		Assert.Equal(loadingCover, GUI.drawn.Contains("Loading..."));
-		Assert.Equal(scene, ActiveScene);
+		Assert.Equal(scene, Play.ActiveScene);
 	}
 
 	// Job 2
@@ -92,7 +89,7 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal("off", sound.spriteName);
 		Play.Click("garage_call.on_click");
-		Assert.Equal(1, ActiveScene);
+		Assert.Equal(1, Play.ActiveScene);
 		Assert.Same(music, bg_music.Instance.GetComponent<AudioSource>());
 		Assert.False(music.enabled);
 
@@ -114,7 +111,7 @@ public class MenuTests
 		Assert.True(Shown("bike_2") && !Shown("bike_1"));
 		Assert.Equal("2000", Play.Label("bike_2_price"));
 		Play.Click("back_from_garage_to_main.On_click");
-		Assert.Equal(1, ActiveScene);
+		Assert.Equal(1, Play.ActiveScene);
 
 		Play.Click("Bike_buy.On_click_2");
 		Assert.Equal(new[] { "Down_buy" }, Triggers("buy_fir"));
@@ -125,7 +122,7 @@ public class MenuTests
 		Play.Click("Bike_changes.Onclick_2");
 		Assert.Equal(2, PlayerPrefs.GetInt("bike_no"));
 		Play.Click("back_from_garage_to_main.On_click");
-		Assert.Equal(0, ActiveScene);
+		Assert.Equal(0, Play.ActiveScene);
 		Assert.Equal(4, PlayerPrefs.GetInt("player_index"));
 	}
 
@@ -143,7 +140,7 @@ public class MenuTests
 		Assert.Equal(new Vector3(2.5f, 2.5f, 1.5f), cam.position);
 		Assert.True(Quaternion.Angle(Quaternion.Euler(10f, 105f, 0f), cam.rotation) < 0.1f);
 		Play.Click("Lea_pa1_to_le_mode.On_click");
-		Assert.Equal(3, ActiveScene);
+		Assert.Equal(3, Play.ActiveScene);
 		Assert.Equal(3, PlayerPrefs.GetInt("comeback"));
 		Assert.Equal(0, PlayerPrefs.GetInt("endless"));
 	}
@@ -247,19 +244,19 @@ public class MenuTests
 		Play.Click("Exit_page.Onclick");
 		foreach (string button in new[] { "Play_button.On_click", "garage_call.on_click", "character_call.on_click", "setting_show.Onclick" })
 			Play.Click(button);
-		Assert.Equal(0, ActiveScene);
+		Assert.Equal(0, Play.ActiveScene);
 		Assert.Empty(Triggers("setting_fir"));
 		Play.Click("Exit_page.Onclick_resume");
 		Play.Click("setting_show.Onclick");
 		Play.Click("Exit_page.Onclick");
 		Play.Click("Play_button.On_click");
-		Assert.Equal(0, ActiveScene);
+		Assert.Equal(0, Play.ActiveScene);
 		Assert.Equal(new[] { "exit_down", "exit_up" }, Triggers("Exit_fir"));
 		Play.Click("setting_back.Onclick");
 		Play.Click("setting_back.Onclick");
 		Assert.Equal(new[] { "set_trigger", "set_back" }, Triggers("setting_fir"));
 		Play.Click("Play_button.On_click");
-		Assert.Equal(3, ActiveScene);
+		Assert.Equal(3, Play.ActiveScene);
 		Assert.Equal(1, PlayerPrefs.GetInt("comeback"));
 	}
 
@@ -284,7 +281,7 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("bike_" + bike + "price"));
 		Assert.False(Shown("bike_" + bike + "_price"));
 		Play.Click("back_from_garage_to_main.On_click");
-		Assert.Equal(0, ActiveScene);
+		Assert.Equal(0, Play.ActiveScene);
 	}
 
 	// Backing out of the insufficient-coins panel or cancelling the confirm panel buys nothing.
@@ -316,16 +313,16 @@ public class MenuTests
 		Play.Scene(1, ("bike_no", 1));
 		Play.Click("Bike_changes.Onclick_3");
 		Play.Click("bike_change_stop.On_bikechange_Home");
-		Assert.Equal(1, ActiveScene);
+		Assert.Equal(1, Play.ActiveScene);
 		Transform lockImage = GameObject.Find("lockBlinkImage").transform;
 		Assert.True(lockImage.localScale.x > 1f);
 		Engine.Run(1f);
 		Assert.Equal(Vector3.one, lockImage.localScale);
 		Play.Click("bike_change_stop.On_bikechange_continue");
-		Assert.Equal(1, ActiveScene);
+		Assert.Equal(1, Play.ActiveScene);
 		Play.Click("Bike_changes.Onclick_1");
 		Play.Click("bike_change_stop.On_bikechange_continue");
-		Assert.Equal(3, ActiveScene);
+		Assert.Equal(3, Play.ActiveScene);
 		Assert.Equal(2, PlayerPrefs.GetInt("comeback"));
 	}
 

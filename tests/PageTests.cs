@@ -1,12 +1,9 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>Jobs 8-11: the mode page, the leagues and their level lists, the Endless page and the spin wheels.</summary>
 public class PageTests
 {
-	static int Scene() { return SceneManager.GetActiveScene().buildIndex; }
-
 	static bool Shown(string name) { return GameObject.Find(name).GetComponent<UISprite>().enabled; }
 
 	[Theory] // job 8
@@ -19,7 +16,7 @@ public class PageTests
 		Play.Scene(3, ("comeback", comeback));
 		Play.Click("back_to_main.On_click", 0f);
 		Engine.Frame(); // the frame the async load runs behind the Loading cover
-		Assert.Equal(scene, Scene());
+		Assert.Equal(scene, Play.ActiveScene);
 		Assert.Equal(scene != 3, GUI.drawn.Contains("Loading..."));
 	}
 
@@ -28,21 +25,21 @@ public class PageTests
 	{
 		Play.Scene(3, ("TotalCash", 16000), ("12", 700));
 		Play.Click("leagues_on_click.On_click");
-		Assert.Equal(4, Scene());
+		Assert.Equal(4, Play.ActiveScene);
 		Assert.Equal("16000", Play.Label("Total_cash"));
 		Assert.False(GameObject.Find("Regional_champ").transform.FindChild("lock").gameObject.activeSelf);
 		Assert.True(GameObject.Find("Regional_champ").GetComponent<BoxCollider>().enabled);
 		Assert.True(GameObject.Find("Super_Cross").transform.FindChild("lock").gameObject.activeSelf);
 		Play.Click("Super_Cross.On_click");
-		Assert.Equal(4, Scene());
+		Assert.Equal(4, Play.ActiveScene);
 		Play.Click("Regional_champ.On_click");
-		Assert.Equal(7, Scene());
+		Assert.Equal(7, Play.ActiveScene);
 		Assert.Equal("700", Play.Label("l2"));
 		Play.Click("le_1_to_leagues.On_click");
 		Play.Click("Carrer.On_click");
-		Assert.Equal(6, Scene());
+		Assert.Equal(6, Play.ActiveScene);
 		Play.Click("UI Root.Rc1");
-		Assert.Equal(13, Scene());
+		Assert.Equal(13, Play.ActiveScene);
 	}
 
 	[Fact] // job 10
@@ -50,7 +47,7 @@ public class PageTests
 	{
 		Play.Scene(3);
 		Play.Click("endless_his_page.On_click");
-		Assert.Equal(5, Scene());
+		Assert.Equal(5, Play.ActiveScene);
 		Assert.Equal("Bike_1", GameObject.Find("display_endless_text").GetComponent<UISprite>().spriteName);
 		Assert.True(Shown("left_check") && !Shown("right_check"));
 		Play.Click("endless_one_way.LeftHandDrive");
@@ -58,15 +55,15 @@ public class PageTests
 		Play.Click("traffic_left_right.LHBbutton");
 		Assert.Equal(1, PlayerPrefs.GetInt("side"));
 		Play.Click("endless_one_way.on_click_twoway");
-		Assert.Equal(11, Scene());
+		Assert.Equal(11, Play.ActiveScene);
 		Assert.Equal(2, PlayerPrefs.GetInt("way"));
 
 		Play.Scene(3);
 		Play.Click("time_attack.TimeAttack");
-		Assert.Equal(12, Scene());
+		Assert.Equal(12, Play.ActiveScene);
 		Play.Scene(5);
 		Play.Click("endless_one_way.TimeAttack");
-		Assert.Equal(12, Scene());
+		Assert.Equal(12, Play.ActiveScene);
 	}
 
 	[Fact] // job 11
@@ -88,7 +85,7 @@ public class PageTests
 		Assert.False(spin_rotation.isTouchEnable);
 		Assert.Empty(Engine.errors);
 		Play.Click("HomePage.On_click_Home");
-		Assert.Equal(0, Scene());
+		Assert.Equal(0, Play.ActiveScene);
 
 		Play.Scene(53, ("coin", 100), ("activeSceneIndex", 25));
 		Play.Click("SpinRotationController.OnStopClick", 9f);
@@ -101,7 +98,7 @@ public class PageTests
 		Assert.Equal(ticket ? "1" : "0", Play.Label("spinCount"));
 		Assert.Empty(Engine.errors);
 		Play.Click("HomePage.SpinWheelLeagueClick");
-		Assert.Equal(7, Scene());
+		Assert.Equal(7, Play.ActiveScene);
 	}
 
 	// The segment of the wheel nearest the needle, where the wheel came to rest.
@@ -155,7 +152,7 @@ public class PageTests
 		Assert.Equal("1200", Play.Label("l1"));
 		Assert.Equal("300", Play.Label("l10"));
 		Play.Click("UI Root." + button);
-		Assert.Equal(level, Scene());
+		Assert.Equal(level, Play.ActiveScene);
 	}
 
 	[Theory]
@@ -184,6 +181,6 @@ public class PageTests
 	{
 		Play.Scene(53, ("activeSceneIndex", level));
 		Play.Click("HomePage.SpinWheelLeagueClick");
-		Assert.Equal(scene, Scene());
+		Assert.Equal(scene, Play.ActiveScene);
 	}
 }

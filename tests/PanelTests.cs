@@ -3,7 +3,6 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>The level scene's panels (jobs 23-31): pause, the result panels and their exits, the shop, the
@@ -14,8 +13,8 @@ public class PanelTests
 	/// <summary>Loads a level and runs past the 3-2-Go countdown.</summary>
 	static void Start(int scene, params (string key, int value)[] prefs)
 	{
-		Play.Scene(scene, prefs);
-		Engine.Run(3f);
+		Play.Level(scene, prefs);
+		Engine.Run(0.9f);
 	}
 
 	/// <summary>Runs frames until done, at most the given seconds.</summary>
@@ -27,14 +26,14 @@ public class PanelTests
 	/// <summary>Until a panel has slid in over the road: its finish hides the player.</summary>
 	static void Arrive()
 	{
-		Until(() => GameObject.FindWithTag("Player") == null);
+		Until(() => Play.Player() == null);
 		Engine.Frame();
 	}
 
 	/// <summary>Rides onto the finish line and waits for the panel.</summary>
 	static void Finish()
 	{
-		GameObject.FindWithTag("Player").transform.position = GameObject.Find("FinishPoint").transform.position;
+		Play.Player().transform.position = GameObject.Find("FinishPoint").transform.position;
 		Arrive();
 	}
 
@@ -44,11 +43,6 @@ public class PanelTests
 		foreach (UILabel l in GameObject.Find(panel).GetComponentsInChildren<UILabel>())
 			if (l.name == label) return l.text;
 		return null;
-	}
-
-	static int Scene()
-	{
-		return SceneManager.GetActiveScene().buildIndex;
 	}
 
 	[Fact] // job 23
@@ -68,14 +62,14 @@ public class PanelTests
 		PauseController before = Object.FindObjectsOfType<PauseController>()[0];
 		Play.Click("PauseController.OnPauseClick", 1f);
 		Play.Click("PauseController.OnExitClick", 1f);
-		Assert.Equal(13, Scene());
+		Assert.Equal(13, Play.ActiveScene);
 		Assert.True(before == null);
 		Assert.False(GameController.isPaused);
 
 		Engine.Run(2f);
 		Play.Click("PauseController.OnPauseClick", 1f);
 		Play.Click("PauseController.OnHomeClick", 1f);
-		Assert.Equal(0, Scene());
+		Assert.Equal(0, Play.ActiveScene);
 	}
 
 	[Fact] // job 24
@@ -94,7 +88,7 @@ public class PanelTests
 		Assert.Equal(3500, PlayerPrefs.GetInt("TotalCash"));
 
 		Play.Click("LevelCompleteContainer.SpinWheelPressed", 1f);
-		Assert.Equal(53, Scene());
+		Assert.Equal(53, Play.ActiveScene);
 		Assert.Equal(1, PlayerPrefs.GetInt("spinwheel"));
 		Assert.Equal(13, PlayerPrefs.GetInt("activeSceneIndex"));
 	}
@@ -111,7 +105,7 @@ public class PanelTests
 		Assert.Equal("70", Text("LevelFailedContainer", "TotalCoin"));
 		LevelFailed first = Object.FindObjectsOfType<LevelFailed>()[0];
 		Play.Click("LevelFailedContainer.ReplayPressed", 1f);
-		Assert.Equal(13, Scene());
+		Assert.Equal(13, Play.ActiveScene);
 		Assert.True(first == null);
 		Assert.False(GameController.isLevelFailed);
 	}
@@ -210,7 +204,7 @@ public class PanelTests
 		Host.HoldAccelerator();
 		Engine.Run(10f);
 		// A car pulls in just ahead of the bike.
-		GameObject player = GameObject.FindWithTag("Player");
+		GameObject player = Play.Player();
 		Object car = Resources.Load("TrafficVehicle/car2/Beeta", typeof(GameObject));
 		Object.Instantiate(car, player.transform.position + new Vector3(0f, 0f, 0.5f), Quaternion.identity);
 		Arrive();
@@ -228,7 +222,7 @@ public class PanelTests
 	public void GiftBoxOpensOnTheThirdTapAndPaysCoins()
 	{
 		Start(13, ("TimeAttackRecord", 40), ("coin", 10));
-		GameObject player = GameObject.FindWithTag("Player");
+		GameObject player = Play.Player();
 		GameObject pickup = Host.Make("GiftBox", null, "CoinBox");
 		pickup.transform.position = player.transform.position;
 		pickup.AddComponent<BoxCollider>().isTrigger = true;
@@ -259,7 +253,7 @@ public class PanelTests
 			Finish();
 			LevelComplete panel = Object.FindObjectsOfType<LevelComplete>()[0];
 			Play.Click(button, 1f);
-			Assert.Equal(to, Scene());
+			Assert.Equal(to, Play.ActiveScene);
 			Assert.True(panel == null);
 		}
 	}

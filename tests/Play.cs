@@ -27,6 +27,18 @@ static class Play
 		Engine.Frame();
 	}
 
+	/// <summary>Starts a level and runs its 2 s countdown out.</summary>
+	public static void Level(int index, params (string key, int value)[] prefs)
+	{
+		Scene(index, prefs);
+		Engine.Run(2.1f);
+		Assert.True(GameController.isStartNow);
+	}
+
+	public static GameObject Player() { return GameObject.FindWithTag("Player"); }
+
+	public static int ActiveScene { get { return SceneManager.GetActiveScene().buildIndex; } }
+
 	/// <summary>Clicks a wired handler ("Object.Method") and runs the frames that follow.</summary>
 	public static void Click(string handler, float seconds = 0.1f)
 	{
