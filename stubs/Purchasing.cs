@@ -1,7 +1,6 @@
 // Stands in for Unity IAP (UnityEngine.Purchasing) as a billing service that answers unpaid:
 // initialising succeeds, and every purchase fails (OnPurchaseFailed, PaymentDeclined) unless a
 // test's own call sets UnityPurchasing.pays, when the purchase is confirmed (ProcessPurchase).
-// It records the product id of the last purchase asked for.
 using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
@@ -80,7 +79,6 @@ namespace UnityEngine.Purchasing
 	{
 		// Set only by a test's own call: while true, a purchase of a configured product is paid.
 		public static bool pays;
-		public static string lastPurchase;
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
@@ -100,7 +98,6 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(string productId)
 			{
-				lastPurchase = productId;
 				ProductDefinition definition = products.Find(d => d.id == productId);
 				Product product = new Product { definition = definition ?? new ProductDefinition { id = productId } };
 				if (definition == null)

@@ -88,9 +88,11 @@ namespace UnityEngine
 		{
 			pendingScene = -1;
 			foreach (GameObject go in objects)
-				if (!go.transform.root.gameObject.keep) go.destroyed = true;
-			foreach (GameObject go in objects)
-				if (go.destroyed) foreach (Component c in go.components) c.destroyed = true;
+				if (!go.transform.root.gameObject.keep)
+				{
+					go.destroyed = true;
+					foreach (Component c in go.components) c.destroyed = true;
+				}
 			doomed.Clear();
 			Compact();
 			activeScene = new Scene(index < buildList.Length ? buildList[index] : index.ToString(), index);

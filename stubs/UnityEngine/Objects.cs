@@ -73,7 +73,6 @@ namespace UnityEngine
 			active = value;
 			Engine.ActivityChanged(this, was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -140,7 +139,6 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		// A clone made by Instantiate takes the original's state; a subclass deep-copies what it owns and
 		// points its references into the cloned hierarchy through remap.
@@ -166,7 +164,6 @@ namespace UnityEngine
 				if (value && this is MonoBehaviour) Engine.Enabled((MonoBehaviour)this);
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -309,7 +306,6 @@ namespace UnityEngine
 				if (t.name == name) return t;
 			return null;
 		}
-		public Transform Find(string name) { return FindChild(name); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		internal void CopyLocal(Transform from)

@@ -63,7 +63,7 @@ namespace UnityEngine
 		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Impulse }
 
 	public class Rigidbody : Component
 	{
@@ -72,19 +72,13 @@ namespace UnityEngine
 		public float mass = 1f, drag, angularDrag = 0.05f;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			if (mode == ForceMode.Impulse) velocity += force / mass;
-			else if (mode == ForceMode.VelocityChange) velocity += force;
-			else if (mode == ForceMode.Acceleration) velocity += force * Time.deltaTime;
-			else velocity += force / mass * Time.deltaTime;
-		}
+		// An impulse, the one mode the game uses.
+		public void AddForce(Vector3 force, ForceMode mode) { velocity += force / mass; }
 	}
 
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
@@ -96,7 +90,6 @@ namespace UnityEngine
 		{
 			get { Rigidbody rb = collider.attachedRigidbody; return rb != null ? rb.gameObject : collider.gameObject; }
 		}
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public static class Physics
@@ -105,7 +98,7 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
-			foreach (Rigidbody rb in new List<Rigidbody>(Engine.Live<Rigidbody>()))
+			foreach (Rigidbody rb in Engine.Live<Rigidbody>())
 			{
 				if (rb.isKinematic || rb.velocity == Vector3.zero) continue;
 				Vector3 d = rb.velocity * dt;
@@ -213,7 +206,7 @@ namespace UnityEngine
 				{
 					best = d;
 					found = true;
-					hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d) };
 				}
 			}
 			return found;
