@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -29,6 +31,7 @@ public static partial class Host
 
 	static void Build(Scene scene, LoadSceneMode mode)
 	{
+		loaded = true;
 		int i = scene.buildIndex;
 		if (i == 0) BuildMainMenu();
 		else if (i == 1) BuildGarage();
@@ -40,6 +43,7 @@ public static partial class Host
 		else if (i == 10) BuildSpinWheel();
 		else if (i >= 11 && i <= 52) BuildLevel(i);
 		else if (i == 53) BuildSpinAfterLevel();
+		sceneRoots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).ToList();
 	}
 
 	/// <summary>A named, active object, under parent when given.</summary>
@@ -66,25 +70,65 @@ public static partial class Host
 	}
 
 	/// <summary>NGUI's click: "Object.Method" calls the handler the scene wires to that button, on the
-	/// active object of that name. False when no such object is on screen.</summary>
+	/// active object of that name. False when the click is refused (see Refused).</summary>
 	public static bool Click(string handler)
 	{
+		if (Refused(handler) != null) return false;
 		int dot = handler.LastIndexOf('.');
-		GameObject go = GameObject.Find(handler.Substring(0, dot));
-		if (go == null) return false;
-		go.SendMessage(handler.Substring(dot + 1));
+		GameObject.Find(handler.Substring(0, dot)).SendMessage(handler.Substring(dot + 1));
 		return true;
 	}
 
-	/// <summary>What the screen shows: the active scene, the labels' texts and what OnGUI drew.</summary>
+	/// <summary>Why NGUI would not pass a click on to that handler, or null: the object is not on screen,
+	/// its collider is off, or none of its scripts has the handler.</summary>
+	public static string Refused(string handler)
+	{
+		int dot = handler.LastIndexOf('.');
+		GameObject go = dot > 0 ? GameObject.Find(handler.Substring(0, dot)) : null;
+		if (go == null) return "no such object on screen";
+		if (!OnScreen(go.transform)) return "its panel is off screen";
+		Collider box = go.GetComponent<Collider>();
+		if (box != null && !box.enabled) return "its collider is off";
+		string method = handler.Substring(dot + 1);
+		if (!go.GetComponents<MonoBehaviour>().Any(m => m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(mi => mi.Name == method)))
+			return "none of its scripts has " + method;
+		return null;
+	}
+
+	/// <summary>The UI is laid out in pixels from the screen's centre: a panel slid out of that box is off screen.</summary>
+	static bool OnScreen(Transform t)
+	{
+		Vector3 p = t.position;
+		return Math.Abs(p.x) < UnityEngine.Screen.width / 2f && Math.Abs(p.y) < UnityEngine.Screen.height / 2f;
+	}
+
+	/// <summary>The pedal the rider's finger holds in a level: Accelerator, Brake or none.</summary>
+	public static string hold = "Accelerator";
+
+	/// <summary>Runs the frames for the given seconds, the finger on the held pedal, and prints the screen
+	/// after each second and at the end.</summary>
+	public static void Run(float seconds)
+	{
+		int frames = (int)Math.Round(seconds / Time.deltaTime), second = (int)Math.Round(1f / Time.deltaTime);
+		for (int f = 1; f <= frames && !Application.quitRequested; f++)
+		{
+			Hold(hold);
+			Engine.Frame();
+			drawn.UnionWith(GUI.drawn);
+			if (f % second == 0 || f == frames) Console.WriteLine(Screen());
+		}
+	}
+
+	/// <summary>What the screen shows: the time, the active scene and the labels on screen, then what
+	/// changed since the previous readout.</summary>
 	public static string Screen()
 	{
 		Scene s = SceneManager.GetActiveScene();
 		IEnumerable<string> labels = UnityEngine.Object.FindObjectsOfType<UILabel>()
-			.Where(l => l.enabled && l.text.Trim() != "")
+			.Where(l => l.enabled && l.text.Trim() != "" && OnScreen(l.transform))
 			.Select(l => l.name + "=\"" + l.text.Replace("\n", " ") + "\"");
-		string text = "scene " + s.buildIndex + " \"" + s.name + "\": " + string.Join(", ", labels);
-		if (GUI.drawn.Count > 0) text += " | GUI: " + string.Join(", ", GUI.drawn.Distinct());
-		return text;
+		string text = "[" + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + " s] scene " + s.buildIndex + " \"" + s.name + "\": " + string.Join(", ", labels);
+		List<string> changes = Changes();
+		return changes.Count == 0 ? text : text + " | " + string.Join("; ", changes);
 	}
 }

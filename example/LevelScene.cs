@@ -176,13 +176,19 @@ public static partial class Host
 		BuildLevelPanels(index);
 	}
 
-	/// <summary>Holds the accelerator pedal for the coming frames: a finger on the pedal where the camera shows
-	/// it, which MultiTouchScript raycasts.</summary>
+	/// <summary>Holds the accelerator pedal for the coming frames.</summary>
 	public static void HoldAccelerator()
 	{
-		GameObject pedal = GameObject.Find("Accelerator");
-		if (pedal == null || Camera.main == null) return;
-		Input.touches = new[] { new Touch { position = Camera.main.WorldToScreenPoint(pedal.transform.position) } };
+		Hold("Accelerator");
+	}
+
+	/// <summary>A finger on that pedal where the camera shows it, which MultiTouchScript raycasts; no
+	/// finger where the scene has no such pedal (hold=none, or outside a level).</summary>
+	public static void Hold(string pedal)
+	{
+		GameObject go = GameObject.Find(pedal);
+		Input.touches = go == null || Camera.main == null ? new Touch[0]
+			: new[] { new Touch { position = Camera.main.WorldToScreenPoint(go.transform.position) } };
 	}
 
 	/// <summary>A box collider with its size (the center lifted to half its height).</summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class Host
 {
-	/// <summary>The picture WWWExample downloads; null keeps the script's own URL (a test gives a file:// one).</summary>
+	/// <summary>The picture WWWExample downloads; null gives it a blank placeholder on this machine.</summary>
 	public static string pictureUrl;
 
 	/// <summary>Scene 0: Play, Garage, Character, Spin, the exit and settings panels with the music and
@@ -54,7 +54,7 @@ public static partial class Host
 		view.bottomRight = Make("bottomRight", frame).transform;
 		view.bottomRight.position = new Vector3(1f, -1f, 5f);
 		WWWExample picture = Make<MeshRenderer>("WWWExample").gameObject.AddComponent<WWWExample>();
-		if (pictureUrl != null) picture.url = pictureUrl;
+		picture.url = pictureUrl ?? "file:///dev/null";
 	}
 
 	// A menu bike model with its two spinning wheels.

@@ -30,8 +30,7 @@ public class PageTests
 		Assert.False(GameObject.Find("Regional_champ").transform.FindChild("lock").gameObject.activeSelf);
 		Assert.True(GameObject.Find("Regional_champ").GetComponent<BoxCollider>().enabled);
 		Assert.True(GameObject.Find("Super_Cross").transform.FindChild("lock").gameObject.activeSelf);
-		Play.Click("Super_Cross.On_click");
-		Assert.Equal(4, Play.ActiveScene);
+		Assert.False(Host.Click("Super_Cross.On_click"));
 		Play.Click("Regional_champ.On_click");
 		Assert.Equal(7, Play.ActiveScene);
 		Assert.Equal("700", Play.Label("l2"));

@@ -125,6 +125,12 @@ namespace UnityEngine
 			{
 				MonoBehaviour m = c as MonoBehaviour;
 				if (m != null && !m.awoken && !m.destroyed) Awaken(m);
+				AudioSource a = c as AudioSource;
+				if (a != null && !a.awoken)
+				{
+					a.awoken = true;
+					if (a.enabled) a.Switched(true);
+				}
 			}
 		}
 
@@ -372,7 +378,7 @@ namespace UnityEngine
 				bool eof = c.wait is WaitForEndOfFrame;
 				if (endOfFrame != eof || (!endOfFrame && c.steppedFrame == frame)) continue;
 				if (c.wait is WaitForSeconds && Time.time < c.until) continue;
-				if (c.wait is WWW && !((WWW)c.wait).isDone) continue;
+				if (c.wait is WWW) ((WWW)c.wait).Finish();
 				if (c.wait is Coroutine && !((Coroutine)c.wait).done) continue;
 				Step(c);
 			}

@@ -162,6 +162,7 @@ namespace UnityEngine
 				if (isEnabled == value) return;
 				isEnabled = value;
 				if (value && this is MonoBehaviour) Engine.Enabled((MonoBehaviour)this);
+				if (this is AudioSource) ((AudioSource)this).Switched(value);
 			}
 		}
 	}

@@ -215,9 +215,16 @@ namespace UnityEngine
 		public bool loop;
 		public bool playOnAwake = true;
 		public bool isPlaying { get; private set; }
+		internal bool awoken;
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
+		// playOnAwake: the clip starts when the source wakes with its object or is enabled; disabling stops it.
+		internal void Switched(bool on)
+		{
+			if (!on) Stop();
+			else if (playOnAwake) Play();
+		}
 	}
 
 	public class Animator : Behaviour
@@ -286,7 +293,8 @@ namespace UnityEngine
 
 	public class WaitForEndOfFrame { }
 
-	/// <summary>Downloads for real (http, https, file); a coroutine that yields it resumes when it is done.</summary>
+	/// <summary>Downloads for real (http, https, file); a coroutine that yields it resumes once it is done,
+	/// however fast the frames run.</summary>
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
@@ -296,6 +304,7 @@ namespace UnityEngine
 			download = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath)) : client.GetByteArrayAsync(url);
 		}
 		public bool isDone { get { return download.IsCompleted; } }
+		internal void Finish() { ((IAsyncResult)download).AsyncWaitHandle.WaitOne(); }
 		public byte[] bytes { get { return error == null ? download.Result : new byte[0]; } }
 		public string error
 		{
