@@ -31,7 +31,6 @@ public static partial class Host
 
 	static void Build(Scene scene, LoadSceneMode mode)
 	{
-		loaded = true;
 		int i = scene.buildIndex;
 		if (i == 0) BuildMainMenu();
 		else if (i == 1) BuildGarage();
@@ -43,7 +42,7 @@ public static partial class Host
 		else if (i == 10) BuildSpinWheel();
 		else if (i >= 11 && i <= 52) BuildLevel(i);
 		else if (i == 53) BuildSpinAfterLevel();
-		sceneRoots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).ToList();
+		Built();
 	}
 
 	/// <summary>A named, active object, under parent when given.</summary>

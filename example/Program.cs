@@ -19,6 +19,8 @@ public static class Program
 		float seconds = args.Length > 1 ? Number(args[1]) : 10f;
 		bool started = false;
 		Host.Init();
+		// Every run of the same command plays the same: the traffic and pickups fall alike.
+		UnityEngine.Random.InitState(1);
 		foreach (string step in args.Skip(2).Append(seconds.ToString(CultureInfo.InvariantCulture)))
 		{
 			if (Application.quitRequested) break;
@@ -36,19 +38,19 @@ public static class Program
 			{
 				started = true;
 				Engine.Load(scene);
-				Engine.Frame();
-				Console.WriteLine(Host.Screen());
+				Host.Run(Time.deltaTime);
 				// A level takes no input before its 3-2-Go countdown is over: the steps begin there.
 				if (scene >= 11 && scene <= 52) Host.Run(2.1f);
 			}
 			float run;
-			if (float.TryParse(step, NumberStyles.Float, CultureInfo.InvariantCulture, out run)) Host.Run(run);
-			else if (Host.Click(step))
+			if (float.TryParse(step, NumberStyles.Float, CultureInfo.InvariantCulture, out run))
 			{
-				Console.WriteLine("clicked " + step);
-				Host.Run(0.5f);
+				Host.Run(run);
+				continue;
 			}
-			else Console.WriteLine("refused " + step + ": " + Host.Refused(step));
+			string refused = Host.Refused(step);
+			Console.WriteLine(refused == null ? "clicked " + step : "refused " + step + ": " + refused);
+			if (refused == null && Host.Click(step)) Host.Run(0.5f);
 		}
 		if (GameController.isLevelComplete) Console.WriteLine("Result: level complete");
 		else if (GameController.isLevelFailed) Console.WriteLine("Result: level failed");

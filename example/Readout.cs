@@ -12,34 +12,33 @@ public static partial class Host
 	static readonly Dictionary<object, int> triggered = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
 	/// <summary>What OnGUI drew in any frame since the previous readout.</summary>
 	static readonly HashSet<string> drawn = new HashSet<string>();
-	static bool loaded;
 	/// <summary>The scene's objects as built, before its scripts hide any.</summary>
 	static List<Transform> sceneRoots = new List<Transform>();
 	static int ads, shares, invites, boards, scores;
 
-	/// <summary>What changed since the previous readout; spawned clones aside, and after a scene load
-	/// its objects are not listed as shown.</summary>
+	/// <summary>Takes the scene as built as what the next readout compares with.</summary>
+	static void Built()
+	{
+		sceneRoots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).ToList();
+		seen = States();
+	}
+
+	/// <summary>What changed since the previous readout (or since the scene was built), spawned clones aside.</summary>
 	static List<string> Changes()
 	{
 		List<string> changes = new List<string>();
-		Dictionary<object, string> now = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
-		IEnumerable<Transform> roots = UnityEngine.Object.FindObjectsOfType<Transform>().Concat(sceneRoots.Where(t => t != null))
-			.Concat(seen.Keys.OfType<GameObject>().Where(g => g != null).Select(g => g.transform));
-		foreach (Transform root in roots.Select(t => t.root).Distinct()) Look(root, now);
-		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
-			if (a.clip != null) now[a] = a.isPlaying ? "plays \"" + a.clip.name + "\"" : "is silent";
+		Dictionary<object, string> now = States();
 		foreach (KeyValuePair<object, string> kv in now)
 		{
 			string before;
-			// A state first seen counts for a source playing or a picture, and for an object shown in the same
-			// scene, under a parent seen before.
+			// A state first seen counts for a source playing or a picture, and for an object shown under a
+			// parent seen before.
 			GameObject go = kv.Key as GameObject;
-			bool fresh = go != null ? !loaded && kv.Value == "shown" && (go.transform.parent == null || seen.ContainsKey(go.transform.parent.gameObject))
+			bool fresh = go != null ? kv.Value == "shown" && (go.transform.parent == null || seen.ContainsKey(go.transform.parent.gameObject))
 				: kv.Value.StartsWith("plays") || kv.Value.StartsWith("shows");
 			if (seen.TryGetValue(kv.Key, out before) ? before != kv.Value : fresh) changes.Add(((Object)kv.Key).name + " " + kv.Value);
 		}
 		seen = now;
-		loaded = false;
 		foreach (Animator a in UnityEngine.Object.FindObjectsOfType<Animator>())
 		{
 			int before;
@@ -63,6 +62,18 @@ public static partial class Host
 		boards = Social.leaderboardsShown;
 		scores = reported.Count;
 		return changes;
+	}
+
+	/// <summary>Each scene object shown or hidden with its sprite and picture, and each source playing.</summary>
+	static Dictionary<object, string> States()
+	{
+		Dictionary<object, string> now = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
+		IEnumerable<Transform> roots = UnityEngine.Object.FindObjectsOfType<Transform>().Concat(sceneRoots.Where(t => t != null))
+			.Concat(seen.Keys.OfType<GameObject>().Where(g => g != null).Select(g => g.transform));
+		foreach (Transform root in roots.Select(t => t.root).Distinct()) Look(root, now);
+		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
+			if (a.clip != null) now[a] = a.isPlaying ? "plays \"" + a.clip.name + "\"" : "is silent";
+		return now;
 	}
 
 	/// <summary>The state of an object and its children, hidden ones too, but not of spawned clones.</summary>
