@@ -50,7 +50,9 @@ public static class Program
 			}
 			string refused = Host.Refused(step);
 			Console.WriteLine(refused == null ? "clicked " + step : "refused " + step + ": " + refused);
-			if (refused == null && Host.Click(step)) Host.Run(0.5f);
+			if (refused != null) continue;
+			Host.Click(step);
+			Host.Run(0.5f);
 		}
 		if (GameController.isLevelComplete) Console.WriteLine("Result: level complete");
 		else if (GameController.isLevelFailed) Console.WriteLine("Result: level failed");

@@ -12,14 +12,12 @@ public static partial class Host
 	static readonly Dictionary<object, int> triggered = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
 	/// <summary>What OnGUI drew in any frame since the previous readout.</summary>
 	static readonly HashSet<string> drawn = new HashSet<string>();
-	/// <summary>The scene's objects as built, before its scripts hide any.</summary>
-	static List<Transform> sceneRoots = new List<Transform>();
 	static int ads, shares, invites, boards, scores;
 
-	/// <summary>Takes the scene as built as what the next readout compares with.</summary>
+	/// <summary>Takes the scene as built, before its scripts hide any object, as what the next readout
+	/// compares with; an object seen once is looked at again though it or its root is hidden.</summary>
 	static void Built()
 	{
-		sceneRoots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).ToList();
 		seen = States();
 	}
 
@@ -68,7 +66,7 @@ public static partial class Host
 	static Dictionary<object, string> States()
 	{
 		Dictionary<object, string> now = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
-		IEnumerable<Transform> roots = UnityEngine.Object.FindObjectsOfType<Transform>().Concat(sceneRoots.Where(t => t != null))
+		IEnumerable<Transform> roots = UnityEngine.Object.FindObjectsOfType<Transform>()
 			.Concat(seen.Keys.OfType<GameObject>().Where(g => g != null).Select(g => g.transform));
 		foreach (Transform root in roots.Select(t => t.root).Distinct()) Look(root, now);
 		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
