@@ -209,7 +209,7 @@ public class AutoContollTraffic : MonoBehaviour
 					{
 						vehicleCotrollerScript.vehicle_speed = hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed;
 					}
-					else if(Physics.Raycast (rayBackRight, out hit, dist_diagonal) && hit.transform.tag == "Vehicle")
+					if(Physics.Raycast (rayBackRight, out hit, dist_diagonal) && hit.transform.tag == "Vehicle")
 					{
 						hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed = vehicleCotrollerScript.vehicle_speed;
 					}
@@ -276,31 +276,31 @@ public class AutoContollTraffic : MonoBehaviour
 	{
 		frontLeftRayContainer = new GameObject(); 
 		frontLeftRayContainer.transform.parent = transform; 
-		frontLeftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/2);
+		frontLeftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/2);
 		frontRightRayContainer = new GameObject(); 
 		frontRightRayContainer.transform.parent = transform; 
-		frontRightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/2);
+		frontRightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/2);
 		
 		backLeftRayContainer = new GameObject(); 
 		backLeftRayContainer.transform.parent = transform; 
-		backLeftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/2);
+		backLeftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/2);
 		backRightRayContainer = new GameObject(); 
 		backRightRayContainer.transform.parent = transform; 
-		backRightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/2);
+		backRightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/2);
 		
 		leftRayContainer = new GameObject();
 		leftRayContainer.transform.parent = transform; 
-		leftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/5);
+		leftRayContainer.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/5);
 		rightRayContainer = new GameObject();
 		rightRayContainer.transform.parent = transform; 
-		rightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/5);
+		rightRayContainer.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z + boxCollider.bounds.size.z/5);
 		
 		leftRay1Container = new GameObject();
 		leftRay1Container.transform.parent = transform; 
-		leftRay1Container.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/5);
+		leftRay1Container.transform.position = new Vector3(transform.position.x - boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/5);
 		rightRay1Container = new GameObject();
 		rightRay1Container.transform.parent = transform; 
-		rightRay1Container.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/5);
+		rightRay1Container.transform.position = new Vector3(transform.position.x + boxCollider.bounds.size.x/2, transform.position.y + boxCollider.center.y, transform.position.z - boxCollider.bounds.size.z/5);
 	}
 	
 	/// <summary>

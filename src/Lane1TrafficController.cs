@@ -92,8 +92,8 @@ public class Lane1TrafficController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Oncoming traffic is rotated 180 degrees, spawns without needing the accelerator, and reuses
-    /// whatever spawnWait the other coroutine last set.
+    /// Oncoming traffic is rotated 180 degrees, spawns without needing the accelerator, and waits 3
+    /// to 5 s after each vehicle; a blocked lane rechecks after whatever spawnWait was last set.
     /// </summary>
     IEnumerator SpawnWaves2()
     {
@@ -116,9 +116,10 @@ public class Lane1TrafficController : MonoBehaviour {
                     GameObject keepItInThisLane = Instantiate(vehicles[index2], spawnPosition, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
 
                     keepItInThisLane.transform.parent = this.gameObject.transform;
-                    UnityEngine.Random.Range(3.0f, 5.0f);
-                    // Leaves the for loop after one spawn, so the wave wait follows straight away
-                    // and the spawn rate is one per waveWait.
+                    spawnWait = UnityEngine.Random.Range(3.0f, 5.0f);
+                    // Leaves the for loop after one spawn and its wait, so the wave wait follows
+                    // and the spawn rate is one per spawnWait plus waveWait.
+                    yield return new WaitForSeconds(spawnWait);
                     break;
                 }
                 yield return new WaitForSeconds(spawnWait);

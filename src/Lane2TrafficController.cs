@@ -87,8 +87,8 @@ public class Lane2TrafficController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Oncoming traffic is rotated 180 degrees and spawns without needing the accelerator, using
-    /// the start value or the last spawnWait set by SpawnWaves.
+    /// Oncoming traffic is rotated 180 degrees, spawns without needing the accelerator, and waits 3
+    /// to 5.5 s after each vehicle; a blocked lane rechecks after whatever spawnWait was last set.
     /// </summary>
     IEnumerator SpawnWaves2()
     {
@@ -110,9 +110,10 @@ public class Lane2TrafficController : MonoBehaviour {
                     Vector3 spawnPosition = new Vector3(transform.position.x, vehicles[index2].transform.position.y, spawnPos_z);
                     GameObject keepItInThisLane = Instantiate(vehicles[index2], spawnPosition, Quaternion.Euler(0f, 180f, 0f)) as GameObject;
                     keepItInThisLane.transform.parent = this.gameObject.transform;
-                    UnityEngine.Random.Range(3.0f, 5.5f);
-                    // Ends the pass after one vehicle, so each wave spawns at most once before
-                    // waveWait.
+                    spawnWait = UnityEngine.Random.Range(3.0f, 5.5f);
+                    // Ends the pass after one vehicle and its wait, so each wave spawns at most once
+                    // before waveWait.
+                    yield return new WaitForSeconds(spawnWait);
                     break;
                 }
                 yield return new WaitForSeconds(spawnWait);

@@ -122,6 +122,7 @@ public class Lane3TrafficController : MonoBehaviour {
 					spawnWait = Random.Range (3f,6f);
 					// After one spawn the wave ends, so oncoming waves are a single vehicle, a 3
 					// to 6 s wait, then waveWait.
+					yield return new WaitForSeconds (spawnWait);
 					break;
 				}
 				// This is reached only when the cap or the flag blocked spawning. In that case up

@@ -108,7 +108,8 @@ public class Lane4TrafficController : MonoBehaviour {
 					(Instantiate(vehicles[index2],spawnPosition,Quaternion.Euler (0, 180, 0))as GameObject).transform.parent = this.gameObject.transform;
 					// The int overload excludes the maximum, so this is always 4 seconds.
 					spawnWait = Random.Range (4, 5);
-					// One oncoming vehicle per wave, then the 1.5 s waveWait.
+					// One oncoming vehicle per wave, then its wait and the 1.5 s waveWait.
+					yield return new WaitForSeconds (spawnWait);
 					break;
 				}
 				yield return new WaitForSeconds (spawnWait);

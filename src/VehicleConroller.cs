@@ -62,7 +62,7 @@ public class VehicleConroller : MonoBehaviour
 		frontRayContainer.transform.parent = transform; 
 		// The origin sits size.z/1.7 along forward. For a 4-long box that is about 2.35 ahead,
 		// just past the front face at 2.
-		frontRayContainer.transform.position = new Vector3(transform.position.x, boxCollider.center.y/2, transform.position.z + transform.forward.z * boxCollider.bounds.size.z/1.7f );
+		frontRayContainer.transform.position = new Vector3(transform.position.x, transform.position.y + boxCollider.center.y/2, transform.position.z + transform.forward.z * boxCollider.bounds.size.z/1.7f );
 		frontRay = new Ray(frontRayContainer.transform.position, transform.forward);
 		hit = new RaycastHit (); 
 		leftIndicator.SetActive(false);
@@ -82,7 +82,7 @@ public class VehicleConroller : MonoBehaviour
 		rotateWheelsNow = false; 
 
 		destortionTargetPoint = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y + 2.0f, Camera.main.transform.position.z - 0.5f);
-		destrotionRotation = Quaternion.Euler(-90 , transform.rotation.y, transform.rotation.z + 30); 
+		destrotionRotation = Quaternion.Euler(-90 , transform.eulerAngles.y, transform.eulerAngles.z + 30); 
 	}
 
 	void Update()

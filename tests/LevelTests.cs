@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -141,20 +142,23 @@ public class LevelTests
 		Assert.False(behind);
 	}
 
-	[Fact] // job 14: the mend, a car blocked in lane 1 moves over to lane 2
-	public void ABlockedCarChangesLane()
+	[Theory] // job 14: the mends, a car blocked in lane 1 moves over to lane 2, in lane 3 to lane 4
+	[InlineData(1)]
+	[InlineData(3)]
+	public void ABlockedCarChangesLane(int lane)
 	{
 		Play.Level(14);
-		VehicleConroller slow = Car("Beeta", 1, -0.375f, 8f);
+		float x = GameObject.Find("Lane" + lane).transform.position.x;
+		VehicleConroller slow = Car("Beeta", lane, x, 8f);
 		GameObject.Find("Lane1").GetComponent<Lane1TrafficController>().vehicles[2].GetComponent<AutoContollTraffic>().indexNo = 2; // as the lane spawns it
-		VehicleConroller blocked = Car("Blue_Car", 1, -0.375f, 7.2f);
+		VehicleConroller blocked = Car("Blue_Car", lane, x, 7.2f);
 		Engine.Frame();
 		slow.vehicle_speed = 0.1f;
 		Engine.Run(1.5f);
 		Assert.True(blocked.vehicle_speed < 0.1f);
-		Assert.Equal("Lane2", blocked.transform.parent.name);
-		Assert.Equal(-0.125f, blocked.transform.position.x);
-		Assert.Equal("Lane1", slow.transform.parent.name);
+		Assert.Equal("Lane" + (lane + 1), blocked.transform.parent.name);
+		Assert.Equal(GameObject.Find("Lane" + (lane + 1)).transform.position.x, blocked.transform.position.x);
+		Assert.Equal("Lane" + lane, slow.transform.parent.name);
 	}
 
 	[Fact] // job 14: below 40 km/h two cars a lane, above three
@@ -195,6 +199,29 @@ public class LevelTests
 		VehicleConroller[] cars = GameObject.Find("Lane1").GetComponentsInChildren<VehicleConroller>();
 		Assert.Equal(oncoming, cars.Length > 0);
 		Assert.All(cars, c => Assert.True(c.isRotated));
+	}
+
+	[Theory] // job 14, the mends: an oncoming car waits its spawnWait before the lane sends the next
+	[InlineData(2, 1)]
+	[InlineData(1, 3)]
+	public void OncomingCarsComeSecondsApart(int side, int firstLane)
+	{
+		Play.Level(11, ("way", 2), ("side", side));
+		HashSet<Transform> seen = new HashSet<Transform>();
+		float[] last = new float[2];
+		int[] count = new int[2];
+		for (int f = 0; f < 35 * 25; f++)
+		{
+			Engine.Frame();
+			for (int i = 0; i < 2; i++)
+				foreach (Transform car in GameObject.Find("Lane" + (firstLane + i)).transform)
+					if (seen.Add(car))
+					{
+						if (count[i]++ > 0) Assert.True(Time.time - last[i] >= 3f, "Lane" + (firstLane + i) + " at " + Time.time);
+						last[i] = Time.time;
+					}
+		}
+		Assert.All(count, c => Assert.True(c >= 2));
 	}
 
 	[Fact] // job 15
