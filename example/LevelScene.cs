@@ -41,7 +41,7 @@ public static partial class Host
 	}
 
 	/// <summary>Scenes 11-52, the world: the camera with its pedals, the countdown and goal popup, the
-	/// GameController with the nine bikes and two road sets, the four traffic lanes, the pickup spawners, the
+	/// GameController with the twelve bikes and two road sets, the four traffic lanes, the pickup spawners, the
 	/// zones that activate, count and remove, and on finish levels the FinishPoint with the opponents.</summary>
 	static void BuildLevel(int index)
 	{
@@ -238,8 +238,8 @@ public static partial class Host
 
 	static void MakeLevelPrefabs()
 	{
-		riders = new GameObject[9];
-		for (int i = 0; i < 9; i++) riders[i] = Rider(i / 3 + 1, i % 3 + 1);
+		riders = new GameObject[12];
+		for (int i = 0; i < 12; i++) riders[i] = Rider(i / 3 + 1, i % 3 + 1);
 		roads = new[] { Road("CityRoad"), Road("HighwayRoad") };
 		coinPrefab = Pickup("Coin", "Coin");
 		coinPrefab.AddComponent<AudioSource>().playOnAwake = false;
@@ -269,7 +269,7 @@ public static partial class Host
 		addedTimerPrefab = Engine.Prefab(added.gameObject);
 	}
 
-	/// <summary>Bike 1-3 (top speed 0.6, 0.65, 0.7 units a frame: 144-168 km/h) with rider 1-3: the body with
+	/// <summary>Bike 1-4 (top speed 0.6 to 0.75 units a frame: 144-180 km/h) with rider 1-3: the body with
 	/// its shield and booster layers, particles, sparks, two wheels and the rider's ragdoll, and the controls.</summary>
 	static GameObject Rider(int bike, int rider)
 	{

@@ -125,8 +125,7 @@ public class Bike_changes : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Unlike bikes 2 and 3, this never writes "bike_no", so showing bike 4 leaves the saved choice
-	/// unchanged.
+	/// Bike 4 becomes the saved choice once it is owned, which "bike_4price" above 0 records.
 	/// </summary>
 	public void Onclick_4()
 	{
@@ -143,6 +142,7 @@ public class Bike_changes : MonoBehaviour
         }
 		else
 		{
+			PlayerPrefs.SetInt ("bike_no", 4);
 			bike_2_price.SetActive(false);
 			bike_3_price.SetActive(false);
 			bike_4_price.SetActive(false);

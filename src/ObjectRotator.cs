@@ -66,9 +66,9 @@ public class ObjectRotator : MonoBehaviour {
 		{
 				go.transform.eulerAngles += _rotation;
 				
-				// Exact zero is needed to stop; the eighth-per-frame decay only gets there once
-				// the float underflows to 0.
-				if(_rotation.y == 0 ) {_more_rotation=false;}
+				// Stops below a hundredth of a degree a frame; the eighth-per-frame decay never
+				// gets to exact zero, as an eighth of the smallest float rounds to nothing.
+				if(Mathf.Abs(_rotation.y) < 0.01f ) {_more_rotation=false;}
 				else
 				{
 		               

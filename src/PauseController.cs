@@ -99,10 +99,10 @@ public class PauseController : MonoBehaviour
 
 	void OnGUI() 
 	{
+		GUI.color = myColor;
 		if(GUI.skin.font != myFont)
         {
 			GUI.skin.font = myFont;
-			GUI.color = myColor;
 			GUI.skin.button.font = myFont;
 			GUI.skin.button.fontSize = Screen.width / 10;
 		}

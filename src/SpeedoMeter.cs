@@ -251,11 +251,11 @@ public class SpeedoMeter : MonoBehaviour {
 
 
 	void OnGUI(){
-		// The font and colour are set only when the skin font differs, so this is not repeated
-		// every OnGUI call.
+		// Each GUI pass starts from the default colour, so it is set every call. The font is set
+		// only when the skin font differs, so that is not repeated every OnGUI call.
+		GUI.color = myColor;
 		if (GUI.skin.font != myFont) {
 			GUI.skin.font = myFont;
-			GUI.color = myColor;
 			GUI.skin.button.font = myFont;
 			GUI.skin.button.fontSize = Screen.width/10;
 		}

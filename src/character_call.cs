@@ -27,11 +27,11 @@ public class character_call : MonoBehaviour {
 	/// </summary>
 	void OnGUI()
 	{
+		GUI.color = myColor;
 		// Restyles only when the skin font differs, e.g. button size 72 on a 1080 px wide screen.
 		if (GUI.skin.font != myFont)
 		{
 			GUI.skin.font = myFont;
-			GUI.color = myColor;
 			GUI.skin.button.font = myFont;
 			GUI.skin.button.fontSize = Screen.width / 15;
 		}

@@ -22,9 +22,9 @@ public class choose_bikes_char : MonoBehaviour {
 	
 	void Update () {
 		count_bikes++;
-		// Counts frames, not time: 300 frames is about 5 s at 60 fps. The count goes up on every
-		// later frame too, while below 10.
-		if(count_bikes>300&&PlayerPrefs.GetInt("choosebike")<10)
+		// Counts frames, not time: 300 frames is about 5 s at 60 fps. The count goes up once a
+		// visit, while below 10.
+		if(count_bikes==301&&PlayerPrefs.GetInt("choosebike")<10)
 		{	
 			PlayerPrefs.SetInt("choosebike",PlayerPrefs.GetInt("choosebike")+1);
 			ChooseBike.SetActive(false);

@@ -24,9 +24,9 @@ public class choose_riders : MonoBehaviour
 	void Hidenotification ()
 	{
 		_time+=1;
-		// Every second after 3 s this adds to "chooseriders" until it reaches 10. After that, the
+		// Once a visit, at 4 s, this adds to "chooseriders" until it reaches 10. After that, the
 		// check at 9 hides the hint on later loads.
-		if(_time>3&&PlayerPrefs.GetInt("chooseriders")<10)
+		if(_time==4&&PlayerPrefs.GetInt("chooseriders")<10)
 		{	
 			PlayerPrefs.SetInt("chooseriders",PlayerPrefs.GetInt("chooseriders")+1);
 			ChooseRiders.SetActive(false);

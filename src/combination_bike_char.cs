@@ -224,6 +224,7 @@ public class combination_bike_char : MonoBehaviour
 			comb_43.SetActive(false);
 			comb_41.SetActive(true);
 			print ("comb_41");
+			PlayerPrefs.SetInt("player_index",10);
 		}
 		else if(PlayerPrefs.GetInt("bike_no")==4&&PlayerPrefs.GetInt("char_no")==2)
 		{
@@ -240,6 +241,7 @@ public class combination_bike_char : MonoBehaviour
 			comb_43.SetActive(false);
 			comb_42.SetActive(true);
 			print ("comb_42");
+			PlayerPrefs.SetInt("player_index",11);
 		}
 		else if(PlayerPrefs.GetInt("bike_no")==4&&PlayerPrefs.GetInt("char_no")==3)
 		{
@@ -256,6 +258,7 @@ public class combination_bike_char : MonoBehaviour
 			comb_42.SetActive(false);
 			comb_43.SetActive(true);
 			print ("comb_43");
+			PlayerPrefs.SetInt("player_index",12);
 		}
 		}
 		

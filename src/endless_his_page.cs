@@ -24,11 +24,11 @@ public class endless_his_page : MonoBehaviour {
 
 	void OnGUI()
 	{
+		GUI.color = myColor;
 		// Skin settings are reapplied only when the font differs, avoiding repeat writes each
 		// OnGUI call.
 		if (GUI.skin.font != myFont) {
 			GUI.skin.font = myFont;
-			GUI.color = myColor;
 			GUI.skin.button.font = myFont;
 			GUI.skin.button.fontSize = Screen.width / 15;
 		}

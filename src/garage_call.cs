@@ -11,11 +11,11 @@ public class garage_call : MonoBehaviour {
 	}
 	void OnGUI()
 	{
+		GUI.color = myColor;
 		// Restyles only when the skin font differs; button size is Screen.width / 15.
 		if (GUI.skin.font != myFont)
 		{
 			GUI.skin.font = myFont;
-			GUI.color = myColor;
 			GUI.skin.button.font = myFont;
 			GUI.skin.button.fontSize = Screen.width / 15;
 		}

@@ -23,18 +23,19 @@ public class leagues_on_click : MonoBehaviour
     public void On_click()
     {
 
-        // No touch guard here, so repeated taps each start a new load.
-        ao = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(4);
+        // Only the first tap starts the load; later taps while it runs do nothing.
+        if (ao == null)
+            ao = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(4);
         PlayerPrefs.SetInt("way", 1);
 
     }
     void OnGUI()
     {
+        GUI.color = myColor;
         // Skin settings are applied once and skipped on later frames while the font is still set.
         if (GUI.skin.font != myFont)
         {
             GUI.skin.font = myFont;
-            GUI.color = myColor;
             GUI.skin.button.font = myFont;
             GUI.skin.button.fontSize = Screen.width / 15;
         }

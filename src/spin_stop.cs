@@ -8,6 +8,10 @@ public class spin_stop : MonoBehaviour {
 	/// </summary>
 	public void Onclick()
 	{
+		// A wheel at rest (touch enabled) has already paid its prize, so it is not stopped again.
+		if (spin_rotation.isTouchEnable) {
+			return;
+		}
 		spin_rotation.press_spin = true; // you start to spin we we hold it until 5 speeds then you stop it
 		spin_rotation.replay_mode = false;
 	}

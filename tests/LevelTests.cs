@@ -31,8 +31,8 @@ public class LevelTests
 	[Fact] // jobs 12 and 7
 	public void LevelStartsWithTheChosenBikeCountdownGoalAndMusic()
 	{
-		Play.Scene(13, ("player_index", 5), ("music_on", 1));
-		Assert.Equal("Bike2Rider2(Clone)", Play.Player().name);
+		Play.Scene(13, ("player_index", 11), ("music_on", 1));
+		Assert.Equal("Bike4Rider2(Clone)", Play.Player().name);
 		Assert.Equal("3", Play.Label("Countdown"));
 		Assert.Null(GameObject.Find("Lanes"));
 		Engine.Run(0.6f);

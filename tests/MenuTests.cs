@@ -280,8 +280,11 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("coin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("bike_" + bike + "price"));
 		Assert.False(Shown("bike_" + bike + "_price"));
+		Play.Click("Bike_changes.Onclick_" + bike);
+		Assert.Equal(bike, PlayerPrefs.GetInt("bike_no"));
 		Play.Click("back_from_garage_to_main.On_click");
 		Assert.Equal(0, Play.ActiveScene);
+		Assert.Equal((bike - 1) * 3 + 1, PlayerPrefs.GetInt("player_index"));
 	}
 
 	// Backing out of the insufficient-coins panel or cancelling the confirm panel buys nothing.
@@ -327,7 +330,6 @@ public class MenuTests
 	}
 
 	// player_index for every owned bike and rider; a fresh save starts with bike 1 and rider 1.
-	// Bike 4's models show but combination_bike_char sets no player_index for them.
 	[Fact]
 	public void EachBikeAndRiderHasItsModelAndPlayerIndex()
 	{
@@ -339,7 +341,7 @@ public class MenuTests
 			{
 				Play.Scene(0, ("bike_no", bike), ("char_no", rider));
 				Assert.Equal(new[] { "comb_" + bike + rider }, ShownCombinations());
-				if (bike < 4) Assert.Equal((bike - 1) * 3 + rider, PlayerPrefs.GetInt("player_index"));
+				Assert.Equal((bike - 1) * 3 + rider, PlayerPrefs.GetInt("player_index"));
 			}
 	}
 

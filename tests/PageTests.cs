@@ -120,10 +120,10 @@ public class PageTests
 	[Fact]
 	public void LeaguePriceTiersAndScrollPosition()
 	{
-		int[] cash = { 0, 1000, 12000, 15000, 25000, 50000 };
-		float[] scroll = { 0f, 0.3401104f, 0.6664827f, 0.6664827f, 0.6664827f, 1f };
+		int[] cash = { 0, 1000, 12000, 15000, 25000, 26000, 50000, 60000 };
+		float[] scroll = { 0f, 0.3401104f, 0.6664827f, 0.6664827f, 0.6664827f, 0.6664827f, 1f, 1f };
 		string[] leagues = { "Carrer", "Regional_champ", "Super_Cross", "Super_Final" };
-		int[] open = { 1, 1, 1, 2, 3, 4 };
+		int[] open = { 1, 1, 1, 2, 3, 3, 4, 4 };
 		for (int i = 0; i < cash.Length; i++)
 		{
 			Play.Scene(4, ("TotalCash", cash[i]));
@@ -167,6 +167,9 @@ public class PageTests
 		Assert.Equal(prize == "R1" ? 10 : 110, PlayerPrefs.GetInt("coin"));
 		Assert.Equal(prize == "R1" ? 1 : 0, PlayerPrefs.GetInt("spinwheel"));
 		Assert.Equal(prize == "R1", spin_rotation.replay_mode);
+		Play.Click("spin_stop.Onclick", 0.2f); // the wheel at rest pays once
+		Assert.Equal(prize == "R1" ? 10 : 110, PlayerPrefs.GetInt("coin"));
+		Assert.Equal(prize == "R1" ? 1 : 0, PlayerPrefs.GetInt("spinwheel"));
 	}
 
 	[Theory]
