@@ -58,6 +58,10 @@ public class AdjustBrakePostion : MonoBehaviour {
 					audiosource.clip = acceleratorDownMusicClip;
 					audiosource.loop = false;
 					audiosource.Play();
+				}else if(!PlayerController.isBrakePressed && audiosource.clip == brakeMusicClip && !audiosource.isPlaying)
+				{
+					// A finished brake sound is cleared, so the next brake press plays it again.
+					audiosource.clip = null;
 				}
 				// Checked after the clip switch, so a finished or failed level is silenced in the
 				// same frame.

@@ -106,7 +106,7 @@ public class BikeBar35 : MonoBehaviour
                 LevelFailed.reasonText = "Out of time. You got " + PlayerController.thisLevelCoins + " coins only.";
              }
              else if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins >= 30 && SecDisplayLevel35.surviveSec < 20) {
-                LevelFailed.reasonText = "Out of time. You maitained 100 kmph for" + SecDisplayLevel35.surviveSec + " seconds only.";
+                LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel35.surviveSec + " seconds only.";
              }
 
             else if (SecDisplayLevel35.sec2 <= 0) {

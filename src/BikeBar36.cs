@@ -106,7 +106,7 @@ public class BikeBar36 : MonoBehaviour
                 LevelFailed.reasonText = "Out of time. You got " + PlayerController.thisLevelCoins + " coins only.";
              }
              else if (SecDisplayLevel36.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && SecDisplayLevel36.surviveSec < 30) {
-                LevelFailed.reasonText = "Out of time. You maitained 100 kmph for" + SecDisplayLevel36.surviveSec + " seconds only.";
+                LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel36.surviveSec + " seconds only.";
              }
 
             else if (SecDisplayLevel36.sec2 <= 0) {

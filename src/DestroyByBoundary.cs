@@ -39,7 +39,7 @@ public class DestroyByBoundary : MonoBehaviour {
 		{
 			collider.transform.parent.gameObject.SetActive(false);
 			
-			int rand=Random.Range(0,roads.Length-1);
+			int rand=Random.Range(0,roads.Length);
 			for (int i=0; i<roads.Length; i++) {
 				if(roads[i].activeInHierarchy)
 				{

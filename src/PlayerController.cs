@@ -314,7 +314,7 @@ public class PlayerController : MonoBehaviour
             }
 
             // The boost adds 0.05 to top speed only once, while it still equals the baseline.
-            // Wait_PlayerIsBoosted subtracts the same amount when the boost ends.
+            // Wait_PlayerIsBoosted sets it back to the baseline when the boost ends.
             if(useBoosterNow && max_player_speed == savedMaxSpeed)
             {
                 max_player_speed += 0.05f;
@@ -713,8 +713,9 @@ public class PlayerController : MonoBehaviour
                 c.isTrigger = false;
             }
 
-            // Must mirror the += 0.05 in Update, or top speed would drift with each boost.
-            max_player_speed -= 0.05f;
+            // Back to the baseline, which Update may already have restored this frame, so neither
+            // top speed nor its shared copy drifts with each boost.
+            max_player_speed = savedMaxSpeed;
             max_player_speed2 = max_player_speed;
 
             return true;

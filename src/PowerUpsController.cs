@@ -57,10 +57,13 @@ public class PowerUpsController : MonoBehaviour {
 		// A "sound" value of 2 means sound is on; any other value leaves both sources alone.
 		if (PlayerPrefs.GetInt ("sound") == 2) {
 			// The loop starts only when nothing is playing, so the start clip set up by
-			// AudioLoader finishes before the loop replaces it.
-			if ((PlayerController.isGotBooster || PlayerController.isGotMagnet || PlayerController.isGotShield) && !audioS.isPlaying) {
+			// AudioLoader finishes before the loop replaces it. A pause or the level's end holds it
+			// off, and the game music it resumed pauses again when the loop comes back.
+			if ((PlayerController.isGotBooster || PlayerController.isGotMagnet || PlayerController.isGotShield) && !audioS.isPlaying
+				&& !GameController.isLevelComplete && !GameController.isLevelFailed && !GameController.isPaused) {
 				audioS.clip = powerLoop;
 				audioS.loop = true;
+				GameController.audiosource.Pause ();
 				audioS.Play ();
 				print ("1231");
 			} 

@@ -42,7 +42,7 @@ public class SpeedoMeter : MonoBehaviour {
 	Collider[] _colliders;
 
 	//for endless
-	float time_duration;
+	float time_duration, travelled;
 	GameObject shopContainer;
 	GameObject spinContainer;
 	UnityEngine.UI.Text speedText;
@@ -60,7 +60,8 @@ public class SpeedoMeter : MonoBehaviour {
 		myFont = (Font)Resources.Load("FasterOne-Regular", typeof(Font));
 
 		failed = transform.FindChild("LevelFailedContainer").gameObject;
-		// Lanes is looked up 2.5 s after Awake, so Reload reached before then finds lanes unset.
+		// Lanes is looked up 2.5 s after Awake, once the countdown has shown it; Reload reached
+		// before then finds lanes unset and leaves them.
 		Invoke ("GetLanes", 2.5f);
 	}
 
@@ -109,9 +110,10 @@ public class SpeedoMeter : MonoBehaviour {
 
 		if (SceneManager.GetActiveScene ().name == "Endless") {
 			time_duration += Time.deltaTime;
-			// Distance is the current speed times the whole elapsed time, not a running sum. For
-			// example 120 km/h after 10 s gives 1200.
-			distance = (int)(speed_kmph * (time_duration ));
+			// Distance is a running sum of the speed times each frame's time. For example 120 km/h
+			// held for 10 s gives 1200.
+			travelled += speed_kmph * Time.deltaTime;
+			distance = (int)travelled;
 		}
 	}
 
@@ -148,7 +150,9 @@ public class SpeedoMeter : MonoBehaviour {
 		if (player.activeInHierarchy) {
 			player.SetActive(false);
 			player.GetComponent<PlayerController> ().character.SetActive (false);
-			lanes.SetActive (false);
+			if (lanes != null) {
+				lanes.SetActive (false);
+			}
 
 		}
 

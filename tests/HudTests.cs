@@ -68,6 +68,24 @@ public class HudTests
 		Assert.Empty(Engine.errors);
 	}
 
+	[Fact] // job 17, the mend: a pause holds the power-up loop off and the game music on; resuming swaps them back
+	public void PauseHoldsThePowerUpLoopOff()
+	{
+		Play.Level(14, ("magnet", 1), ("sound", 2), ("music_on", 1));
+		Play.Click("PowerUps.OnMagnetClick");
+		AudioSource power = GameObject.Find("PowerUps").GetComponent<AudioSource>();
+		Assert.True(power.isPlaying && !GameController.audiosource.isPlaying);
+		Play.Click("PauseController.OnPauseClick", 1f);
+		for (int f = 0; f < 3; f++)
+		{
+			Engine.Frame();
+			Assert.True(!power.isPlaying && GameController.audiosource.isPlaying);
+		}
+		Play.Click("PauseController.OnResumeClick", 1f);
+		Assert.True(power.isPlaying && !GameController.audiosource.isPlaying);
+		Assert.Equal("sound/power_up_loop", power.clip.name);
+	}
+
 	[Fact] // job 21: level 5, 80 coins when the time is out
 	public void Level5CompletesWithEightyCoinsAtTheEndOfTheTime()
 	{

@@ -202,7 +202,12 @@ public class PanelTests
 	{
 		Start(11);
 		Host.HoldAccelerator();
-		Engine.Run(10f);
+		Engine.Run(14f);
+		int ridden = SpeedoMeter.distance;
+		Host.Hold("Brake");
+		Engine.Run(2f);
+		Assert.True(SpeedoMeter.distance > ridden); // the mend: the distance adds up while the bike slows
+		Host.HoldAccelerator();
 		// A car pulls in just ahead of the bike.
 		GameObject player = Play.Player();
 		Object car = Resources.Load("TrafficVehicle/car2/Beeta", typeof(GameObject));
