@@ -57,8 +57,8 @@ public class PowerUpsController : MonoBehaviour {
 		// A "sound" value of 2 means sound is on; any other value leaves both sources alone.
 		if (PlayerPrefs.GetInt ("sound") == 2) {
 			// The loop starts only when nothing is playing, so the start clip set up by
-			// AudioLoader finishes before the loop replaces it. A pause or the level's end holds it
-			// off, and the game music it resumed pauses again when the loop comes back.
+			// AudioLoader finishes before the loop replaces it. A pause or the level's end holds the
+			// loop off; when it comes back, the game music that the pause resumed is paused again.
 			if ((PlayerController.isGotBooster || PlayerController.isGotMagnet || PlayerController.isGotShield) && !audioS.isPlaying
 				&& !GameController.isLevelComplete && !GameController.isLevelFailed && !GameController.isPaused) {
 				audioS.clip = powerLoop;
