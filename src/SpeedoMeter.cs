@@ -42,7 +42,7 @@ public class SpeedoMeter : MonoBehaviour {
 	Collider[] _colliders;
 
 	//for endless
-	float time_duration, travelled;
+	float travelled;
 	GameObject shopContainer;
 	GameObject spinContainer;
 	UnityEngine.UI.Text speedText;
@@ -51,7 +51,7 @@ public class SpeedoMeter : MonoBehaviour {
 	AsyncOperation ao;
 	void Awake(){
 		distance = 0;
-		time_duration = 0;
+		travelled = 0;
 		shopContainer = GameObject.Find ("ShopWindowContainer");
 		spinContainer = GameObject.Find ("SpinContainer");
 		// Hidden in Awake, while it is still active and so can be found by name.
@@ -109,7 +109,6 @@ public class SpeedoMeter : MonoBehaviour {
 		}
 
 		if (SceneManager.GetActiveScene ().name == "Endless") {
-			time_duration += Time.deltaTime;
 			// Distance is a running sum of the speed times each frame's time. For example 120 km/h
 			// held for 10 s gives 1200.
 			travelled += speed_kmph * Time.deltaTime;
