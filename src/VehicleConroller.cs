@@ -31,8 +31,8 @@ public class VehicleConroller : MonoBehaviour
 
 	private bool rotateWheelsNow;
 	private Transform[] wheels;
-	private Vector3 destortionTargetPoint;
-	private Quaternion destrotionRotation;
+	private Vector3 destructionTargetPoint;
+	private Quaternion destructionRotation;
 
 	public bool isRotated;
 
@@ -81,8 +81,8 @@ public class VehicleConroller : MonoBehaviour
 		}
 		rotateWheelsNow = false; 
 
-		destortionTargetPoint = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y + 2.0f, Camera.main.transform.position.z - 0.5f);
-		destrotionRotation = Quaternion.Euler(-90 , transform.eulerAngles.y, transform.eulerAngles.z + 30); 
+		destructionTargetPoint = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y + 2.0f, Camera.main.transform.position.z - 0.5f);
+		destructionRotation = Quaternion.Euler(-90 , transform.eulerAngles.y, transform.eulerAngles.z + 30); 
 	}
 
 	void Update()
@@ -132,8 +132,8 @@ public class VehicleConroller : MonoBehaviour
 			}
 			if(isBlastNow)
 			{
-				transform.position = Vector3.MoveTowards(transform.position, destortionTargetPoint, Time.deltaTime * 3.0f); 	
-				transform.rotation = Quaternion.RotateTowards(transform.rotation, destrotionRotation, Time.deltaTime * 3000.0f); 	
+				transform.position = Vector3.MoveTowards(transform.position, destructionTargetPoint, Time.deltaTime * 3.0f); 	
+				transform.rotation = Quaternion.RotateTowards(transform.rotation, destructionRotation, Time.deltaTime * 3000.0f); 	
 				// A blasted car flies toward a point near the camera and is destroyed once z drops
 				// below 0.01.
 				if(transform.position.z < 0.01f)
