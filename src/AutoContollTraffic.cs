@@ -10,7 +10,7 @@ public class AutoContollTraffic : MonoBehaviour
 	public bool isStraight;
 	private bool canChangeLane, changeLaneNow, isTurnRight, isTurnLeft;
 	private float vehicle_speed, originalSpeed, dist, dist_diagonal;
-	private VehicleConroller vehicleCotrollerScript;
+	private VehicleConroller vehicleControllerScript;
 	RaycastHit hit; 
 	
 	BoxCollider boxCollider;
@@ -32,12 +32,12 @@ public class AutoContollTraffic : MonoBehaviour
 		boxCollider = GetComponent<BoxCollider>();
 		changeLaneNow = false; 
 		canChangeLane = false; 
-		vehicleCotrollerScript = this.GetComponent<VehicleConroller> ();
-		vehicle_speed = vehicleCotrollerScript.vehicle_speed;
+		vehicleControllerScript = this.GetComponent<VehicleConroller> ();
+		vehicle_speed = vehicleControllerScript.vehicle_speed;
 		originalSpeed = vehicle_speed; 
 		// A car turned 180 degrees counts as oncoming. CreateRay builds rays only for straight
 		// cars.
-		isStraight = !vehicleCotrollerScript.isRotated; 
+		isStraight = !vehicleControllerScript.isRotated; 
 		hit = new RaycastHit (); 
 
 		// Only indexNo 2 gets lane references, rays and canChangeLane. Other cars never run the
@@ -60,15 +60,15 @@ public class AutoContollTraffic : MonoBehaviour
 		// 4-long car checks 3 units sideways and 8 diagonally.
 		dist = boxCollider.bounds.size.x * 2.0f;
 		dist_diagonal = boxCollider.bounds.size.z * 2.0f;
-		leftIndicator = vehicleCotrollerScript.leftIndicator;
-		rightIndicator = vehicleCotrollerScript.rightIndicator;
+		leftIndicator = vehicleControllerScript.leftIndicator;
+		rightIndicator = vehicleControllerScript.rightIndicator;
 	}
 	// Update is called once per frame
 	void Update () 
 	{
 		// VehicleConroller lowers this speed when the car is blocked ahead. That drop is what
 		// starts a lane change.
-		vehicle_speed = vehicleCotrollerScript.vehicle_speed;
+		vehicle_speed = vehicleControllerScript.vehicle_speed;
 		if(canChangeLane && !GameController.isPaused && !GameController.isLevelFailed && !GameController.isLevelComplete)
 		{
 			UpdateRayPosition();
@@ -118,7 +118,7 @@ public class AutoContollTraffic : MonoBehaviour
 				}
 				// isIndicating stops VehicleConroller from lighting both indicators while this
 				// script blinks one side.
-				vehicleCotrollerScript.isIndicating = true; 
+				vehicleControllerScript.isIndicating = true; 
 			}
 			
 
@@ -158,11 +158,11 @@ public class AutoContollTraffic : MonoBehaviour
 				{
 					if(Physics.Raycast (rayFrontLeft, out hit, dist_diagonal) && hit.transform.tag == "Vehicle" )
 					{
-						vehicleCotrollerScript.vehicle_speed = hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed;
+						vehicleControllerScript.vehicle_speed = hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed;
 					}
 					if(Physics.Raycast (rayBackLeft, out hit, dist_diagonal) && hit.transform.tag == "Vehicle")
 					{
-						hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed = vehicleCotrollerScript.vehicle_speed;
+						hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed = vehicleControllerScript.vehicle_speed;
 					}
 				}
 				
@@ -207,11 +207,11 @@ public class AutoContollTraffic : MonoBehaviour
 				{
 					if(Physics.Raycast (rayFrontRight, out hit, dist_diagonal) && hit.transform.tag == "Vehicle" )
 					{
-						vehicleCotrollerScript.vehicle_speed = hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed;
+						vehicleControllerScript.vehicle_speed = hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed;
 					}
 					if(Physics.Raycast (rayBackRight, out hit, dist_diagonal) && hit.transform.tag == "Vehicle")
 					{
-						hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed = vehicleCotrollerScript.vehicle_speed;
+						hit.transform.gameObject.GetComponent<VehicleConroller>().vehicle_speed = vehicleControllerScript.vehicle_speed;
 					}
 				}
 				
