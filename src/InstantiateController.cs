@@ -114,8 +114,8 @@ public class InstantiateController : MonoBehaviour {
                 if (isGenerateGiftBox == true)
                 {
                     isGenerateGiftBox = false;
-                    int genShieldX = Random.Range(boundary.xMin, boundary.xMax);
-                    GameObject giftBoxInstantiate = Instantiate(giftBox, new Vector3(genShieldX / 1000f, giftBox.transform.localPosition.y, lane1.transform.localPosition.z + 2.5f), Quaternion.identity) as GameObject;
+                    int genGiftBoxX = Random.Range(boundary.xMin, boundary.xMax);
+                    GameObject giftBoxInstantiate = Instantiate(giftBox, new Vector3(genGiftBoxX / 1000f, giftBox.transform.localPosition.y, lane1.transform.localPosition.z + 2.5f), Quaternion.identity) as GameObject;
                     giftBoxInstantiate.transform.parent = collectables.transform;
                 }
                 if (isGenerateSpinWheel == false && maxSpinWheels > 0)
@@ -129,8 +129,8 @@ public class InstantiateController : MonoBehaviour {
                 if (isGenerateSpinWheel == true)
                 {
                     isGenerateSpinWheel = false;
-                    int genShieldX = Random.Range(boundary.xMin, boundary.xMax);
-                    GameObject spinWheelInstantiate = Instantiate(spinWheel, new Vector3(genShieldX / 1000f, spinWheel.transform.localPosition.y, lane1.transform.localPosition.z + 2.5f), Quaternion.identity) as GameObject;
+                    int genSpinWheelX = Random.Range(boundary.xMin, boundary.xMax);
+                    GameObject spinWheelInstantiate = Instantiate(spinWheel, new Vector3(genSpinWheelX / 1000f, spinWheel.transform.localPosition.y, lane1.transform.localPosition.z + 2.5f), Quaternion.identity) as GameObject;
                     spinWheelInstantiate.transform.parent = collectables.transform;
                 }
                             
