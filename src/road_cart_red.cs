@@ -11,7 +11,7 @@ public class road_cart_red : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// At speed 0.5 the V offset falls by 0.5 each second.
-		float inter = Time.time * scrollSpeed;
-		rend.material.SetTextureOffset ("_MainTex", new Vector2 (0, -inter));
+		float offset = Time.time * scrollSpeed;
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (0, -offset));
 	}
 }

@@ -12,7 +12,7 @@ public class road_offset : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Speed 0.5 gives a V offset of -1 after two seconds.
-		float x = Time.time * scrollSpeed;
-		rend.material.SetTextureOffset ("_MainTex", new Vector2 (0, -x));
+		float offset = Time.time * scrollSpeed;
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (0, -offset));
 	}
 }
