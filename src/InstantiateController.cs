@@ -37,10 +37,10 @@ public class InstantiateController : MonoBehaviour {
     int laneNo = 1;
 	float t2;
     float t;
-    float remainingTimeForShield;
-    float remainingTimeForBooster;
-    float remainingTimeForGiftBox;
-    float remainingTimeForSpinWheel;
+    float elapsedTimeForShield;
+    float elapsedTimeForBooster;
+    float elapsedTimeForGiftBox;
+    float elapsedTimeForSpinWheel;
     int waittime2;
 
 
@@ -313,11 +313,11 @@ public class InstantiateController : MonoBehaviour {
     }
     bool WaitForShield(float waitingTimeInSeconds)
     {
-        remainingTimeForShield += Time.deltaTime;
+        elapsedTimeForShield += Time.deltaTime;
 
-        if (remainingTimeForShield >= waitingTimeInSeconds)
+        if (elapsedTimeForShield >= waitingTimeInSeconds)
         {
-            remainingTimeForShield = 0;
+            elapsedTimeForShield = 0;
             waitTimeForShield = Random.Range(waitTimeForShield, waitTimeForShield+3);
             return true;
         }
@@ -329,11 +329,11 @@ public class InstantiateController : MonoBehaviour {
 
     bool WaitForBooster(float waitingTimeInSeconds)
     {
-        remainingTimeForBooster += Time.deltaTime;
+        elapsedTimeForBooster += Time.deltaTime;
 
-        if (remainingTimeForBooster >= waitingTimeInSeconds)
+        if (elapsedTimeForBooster >= waitingTimeInSeconds)
         {
-            remainingTimeForBooster = 0;
+            elapsedTimeForBooster = 0;
             return true;
         }
         else
@@ -343,11 +343,11 @@ public class InstantiateController : MonoBehaviour {
     }
     bool WaitForGiftBox(float waitingTimeInSeconds)
     {
-        remainingTimeForGiftBox += Time.deltaTime;
+        elapsedTimeForGiftBox += Time.deltaTime;
 
-        if (remainingTimeForGiftBox >= waitingTimeInSeconds)
+        if (elapsedTimeForGiftBox >= waitingTimeInSeconds)
         {
-            remainingTimeForGiftBox = 0;
+            elapsedTimeForGiftBox = 0;
             return true;
         }
         else
@@ -357,11 +357,11 @@ public class InstantiateController : MonoBehaviour {
     }
     bool WaitForSpinWheel(float waitingTimeInSeconds)
     {
-        remainingTimeForSpinWheel += Time.deltaTime;
+        elapsedTimeForSpinWheel += Time.deltaTime;
 
-        if (remainingTimeForSpinWheel >= waitingTimeInSeconds)
+        if (elapsedTimeForSpinWheel >= waitingTimeInSeconds)
         {
-            remainingTimeForSpinWheel = 0;
+            elapsedTimeForSpinWheel = 0;
             return true;
         }
         else
