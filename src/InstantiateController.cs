@@ -44,7 +44,7 @@ public class InstantiateController : MonoBehaviour {
     int waittime2;
 
 
-    int remainingCoins1, remainingCoins2, remainingCoins3, remainingCoins4;
+    int placedCoins1, placedCoins2, placedCoins3, placedCoins4;
 
     void Start()
     {
@@ -197,22 +197,22 @@ public class InstantiateController : MonoBehaviour {
                             // The per-lane counter is cleared after each row so the next row in
                             // that lane starts from zero; without it the loop guard would block
                             // later rows.
-                            remainingCoins1 = 0;
+                            placedCoins1 = 0;
                         }
                         if (laneNo == 2)
                         {
                             GenerateLane2Coins(numberOfCoins);
-                            remainingCoins2 = 0;
+                            placedCoins2 = 0;
                         }
                         if (laneNo == 3)
                         {
                             GenerateLane3Coins(numberOfCoins);
-                            remainingCoins3 = 0;
+                            placedCoins3 = 0;
                         }
                         if (laneNo == 4)
                         {
                             GenerateLane4Coins(numberOfCoins);
-                            remainingCoins4 = 0;
+                            placedCoins4 = 0;
                         }
 
                         
@@ -376,42 +376,42 @@ public class InstantiateController : MonoBehaviour {
     /// </summary>
     void GenerateLane1Coins(int numberOfCoins)
     {
-        for (int i = 0; remainingCoins1 < numberOfCoins && i < numberOfCoins; i++)
+        for (int i = 0; placedCoins1 < numberOfCoins && i < numberOfCoins; i++)
         {
             GameObject coinInstantiate = (GameObject)Instantiate(coin, new Vector3(lane1.transform.localPosition.x, lane1.transform.localPosition.y, lane1.transform.localPosition.z + (i * 0.17f)), Quaternion.identity);
             coinInstantiate.transform.parent = collectables.transform;
-            remainingCoins1++;
+            placedCoins1++;
         }
     }
 
     void GenerateLane2Coins(int numberOfCoins)
     {
-        for (int i = 0; remainingCoins2 < numberOfCoins && i < numberOfCoins; i++)
+        for (int i = 0; placedCoins2 < numberOfCoins && i < numberOfCoins; i++)
         {
             GameObject coinInstantiate = (GameObject)Instantiate(coin, new Vector3(lane2.transform.localPosition.x, lane2.transform.localPosition.y, lane2.transform.localPosition.z + (i * 0.17f)), Quaternion.identity);
             coinInstantiate.transform.parent = collectables.transform;
-            remainingCoins2++;
+            placedCoins2++;
         }
     }
 
     void GenerateLane3Coins(int numberOfCoins)
     {
-        for (int i = 0; remainingCoins3 < numberOfCoins && i < numberOfCoins; i++)
+        for (int i = 0; placedCoins3 < numberOfCoins && i < numberOfCoins; i++)
         {
             GameObject coinInstantiate = (GameObject)Instantiate(coin, new Vector3(lane3.transform.localPosition.x, lane3.transform.localPosition.y, lane3.transform.localPosition.z + (i * 0.17f)), Quaternion.identity);
             coinInstantiate.transform.parent = collectables.transform;
-            remainingCoins3++;
+            placedCoins3++;
         }
 
     }
 
     void GenerateLane4Coins(int numberOfCoins)
     {
-        for (int i = 0; remainingCoins4 < numberOfCoins && i < numberOfCoins; i++)
+        for (int i = 0; placedCoins4 < numberOfCoins && i < numberOfCoins; i++)
         {
             GameObject coinInstantiate = (GameObject)Instantiate(coin, new Vector3(lane4.transform.localPosition.x, lane4.transform.localPosition.y, lane4.transform.localPosition.z + (i * 0.17f)), Quaternion.identity);
             coinInstantiate.transform.parent = collectables.transform;
-            remainingCoins4++;
+            placedCoins4++;
         }
 
     }
