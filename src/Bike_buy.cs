@@ -53,7 +53,7 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
     {
         if(!_once_ok)
         {
-        setting_fir.animation_1.SetTrigger("insufficent_back");
+        setting_fir.setting_animation.SetTrigger("insufficent_back");
         taptobuy.SetActive(true);
          taptobuy3.SetActive(true);
          _once_ok=true;
@@ -70,13 +70,13 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
             // yet owned. Otherwise the insufficient panel opens.
             if (PlayerPrefs.GetInt("coin") >= 2000 && PlayerPrefs.GetInt ("bike_2price")<=0)
             {
-                buy_fir.animation_2.SetTrigger("Down_buy");
+                buy_fir.buy_animation.SetTrigger("Down_buy");
                taptobuy.SetActive(false);
                 buy_2 = true;
             }
             else
             {
-                setting_fir.animation_1.SetTrigger("insufficent");
+                setting_fir.setting_animation.SetTrigger("insufficent");
                 taptobuy.SetActive(false);
             }
             _once = true;
@@ -91,13 +91,13 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
         {
             if (PlayerPrefs.GetInt("coin") >= 3000 && PlayerPrefs.GetInt ("bike_3price")<=0)
             {
-                buy_fir.animation_2.SetTrigger("Down_buy");
+                buy_fir.buy_animation.SetTrigger("Down_buy");
                 taptobuy3.SetActive(false);
                 buy_3 = true;
             }
             else
             {
-                setting_fir.animation_1.SetTrigger("insufficent");
+                setting_fir.setting_animation.SetTrigger("insufficent");
                 taptobuy3.SetActive(false);
 
             }
@@ -114,12 +114,12 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
         {
             if (PlayerPrefs.GetInt ("coin") >= 5000 && PlayerPrefs.GetInt ("bike_4price")<=0)
             {
-                buy_fir.animation_2.SetTrigger("Down_buy");
+                buy_fir.buy_animation.SetTrigger("Down_buy");
                 buy_4 = true;
             }
             else
             {
-                setting_fir.animation_1.SetTrigger("insufficent");
+                setting_fir.setting_animation.SetTrigger("insufficent");
             }
             _once = true;
         }
@@ -134,7 +134,7 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
     /// </summary>
     public void On_click_buy_2()
     {
-        buy_fir.animation_2.SetTrigger("buy_upp");
+        buy_fir.buy_animation.SetTrigger("buy_upp");
         if (buy_2)
         {
             PlayerPrefs.SetInt("bike_2price", 1);
@@ -172,7 +172,7 @@ count_coin.text=PlayerPrefs.GetInt("coin").ToString();
 
     public void On_click_cancle()
     {
-        buy_fir.animation_2.SetTrigger("buy_upp");
+        buy_fir.buy_animation.SetTrigger("buy_upp");
          taptobuy3.SetActive(true);
         taptobuy.SetActive(true);
         _once = false;

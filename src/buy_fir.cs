@@ -5,9 +5,9 @@ public class buy_fir : MonoBehaviour {
 	/// <summary>
 	/// Shared statically; the last instance whose Start runs overwrites it.
 	/// </summary>
-	public static Animator animation_2; // hide setting page go down
+	public static Animator buy_animation; // hide setting page go down
 	// Use this for initialization
 	void Start () {
-		animation_2 = GetComponent <Animator> ();
+		buy_animation = GetComponent <Animator> ();
 	}
 }

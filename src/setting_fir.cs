@@ -5,10 +5,10 @@ public class setting_fir : MonoBehaviour {
 	/// <summary>
 	/// Settings buttons trigger it through this static, set in Start.
 	/// </summary>
-	public static Animator animation_1;
+	public static Animator setting_animation;
 	// Use this for initialization
 	void Start () {
-		animation_1 = GetComponent <Animator> ();
+		setting_animation = GetComponent <Animator> ();
 	}
 
 }

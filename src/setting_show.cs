@@ -16,7 +16,7 @@ public class setting_show : MonoBehaviour {
 		// Opens only if neither panel is up; the flag then blocks repeat clicks until back clears
 		// it.
 		if (!Exit_page.rest_button_ThrowExit && !rest_button_throwsetting) {
-			setting_fir.animation_1.SetTrigger ("set_trigger");
+			setting_fir.setting_animation.SetTrigger ("set_trigger");
 			rest_button_throwsetting = true; // after you click it again you can't click it. becouse this page is not hides
 		}
 	}
