@@ -27,7 +27,7 @@ public class charecter_change : MonoBehaviour {
 		Camera.main.transform.position = new Vector3(p_x, 2.5f,-1.19f);
 		Camera.main.transform.rotation = Quaternion.Euler(10.00f,r_y,0);
 		target = Camera.main.transform.rotation;
-		targetPos = new Vector3(6f, 2.5f,-1.19f);
+		targetPos = new Vector3(p_x, 2.5f,-1.19f);
 		
 		// An unset "char_no" reads as 0, and rider 1 becomes the default.
 		if(PlayerPrefs.GetInt("char_no")==0)
@@ -71,7 +71,7 @@ public class charecter_change : MonoBehaviour {
 	}
 	public void Onclick_select()
 	{
-		targetPos = new Vector3(6f, 2.5f,-1.19f);
-		target = Quaternion.Euler(10.00f,-75.00f,0);
+		targetPos = new Vector3(p_x, 2.5f,-1.19f);
+		target = Quaternion.Euler(10.00f,r_y,0);
 	}
 }
