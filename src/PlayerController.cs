@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class PlayerController : MonoBehaviour
 {
 	public static float player_speed = 0f;
-	public static float collided_vehicle_speeed =0f;
+	public static float collided_vehicle_speed =0f;
     /// <summary>
     /// Mirror of max_player_speed for other scripts. It is updated whenever the booster changes the
     /// top speed.
@@ -105,7 +105,7 @@ public class PlayerController : MonoBehaviour
         countSmashedVehicles = 0;
         shieldProtectionLayer.SetActive(false);
         boosterProtectionLayer.SetActive(false);
-        collided_vehicle_speeed = 0f;
+        collided_vehicle_speed = 0f;
         refCurrVelocity = 0f;
         player_speed = 0f;
         magnetDuration = 0f;
@@ -176,7 +176,7 @@ public class PlayerController : MonoBehaviour
             if (isDestroyPlayer)
             {              
                 rigidBody.constraints = RigidbodyConstraints.FreezeAll;
-                transform.position -= new Vector3(0f, 0f, collided_vehicle_speeed);
+                transform.position -= new Vector3(0f, 0f, collided_vehicle_speed);
                 player_speed = Mathf.Lerp(player_speed, (max_player_speed / 10f), Time.deltaTime * 3f);
                 isBrakePressed = false;
                 isUnFreezed = false;
@@ -666,8 +666,8 @@ public class PlayerController : MonoBehaviour
                 {
                     // The push-back speed is a fifth of the speed difference, clamped to 0.1–0.3.
                     // For example, a gap of 1.0 gives 0.2.
-                    collided_vehicle_speeed = Mathf.Abs((player_speed - otherCol.gameObject.GetComponent<VehicleConroller>().vehicle_speed) / 5f);
-                    collided_vehicle_speeed = Mathf.Clamp(collided_vehicle_speeed, 0.1f, 0.3f);                   
+                    collided_vehicle_speed = Mathf.Abs((player_speed - otherCol.gameObject.GetComponent<VehicleConroller>().vehicle_speed) / 5f);
+                    collided_vehicle_speed = Mathf.Clamp(collided_vehicle_speed, 0.1f, 0.3f);                   
                     otherCol.gameObject.GetComponent<VehicleConroller>().isThisDestroyPlayer = true;                      
                 }
 

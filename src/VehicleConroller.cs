@@ -97,7 +97,7 @@ public class VehicleConroller : MonoBehaviour
 			}
 			else if(isThisDestroyPlayer)
 			{
-				transform.position -= new Vector3(0, 0, PlayerController.collided_vehicle_speeed);
+				transform.position -= new Vector3(0, 0, PlayerController.collided_vehicle_speed);
 			}
 			if(isRotated)
 			{
