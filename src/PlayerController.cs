@@ -47,7 +47,7 @@ public class PlayerController : MonoBehaviour
     /// Seconds the shield has been active. It is shared by every shield pickup and only reset in
     /// Start, so a second shield in the same level ends at once.
     /// </summary>
-    public static float t = 0.0f;
+    public static float shieldDuration = 0.0f;
     public static float boosterRemainedDuration = 0f;
     public static float magnetDuration = 0f;
     private bool isUnFreezed;
@@ -150,7 +150,7 @@ public class PlayerController : MonoBehaviour
             }
         }
         isGotGiftBox = false;
-        t = 0.0f;
+        shieldDuration = 0.0f;
         boosterRemainedDuration = 0f;
         magnetDuration = 0f;
     }
@@ -684,9 +684,9 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     bool WaitForSeconds(float waitingTimeInSeconds)
     {
-        shieldSprite.fillAmount = 1f - Mathf.InverseLerp(0f, (float)durationForShield, t);
-        t += Time.deltaTime;
-        if (t >= waitingTimeInSeconds)
+        shieldSprite.fillAmount = 1f - Mathf.InverseLerp(0f, (float)durationForShield, shieldDuration);
+        shieldDuration += Time.deltaTime;
+        if (shieldDuration >= waitingTimeInSeconds)
         {          
             return true;
         }

@@ -134,7 +134,7 @@ public class PowerUpsController : MonoBehaviour {
 			PlayerPrefs.SetInt ("shield", PlayerPrefs.GetInt ("shield") - 1);
 			shieldLabel.GetComponent<UILabel> ().text = PlayerPrefs.GetInt("shield") +string.Empty ;
 			// Restarts the shield timer from zero.
-			PlayerController.t = 0;
+			PlayerController.shieldDuration = 0;
 			PlayerController.isGotShield = true;
 			foreach(Collider col in player.GetComponent<PlayerController> ().playerCollider){
 				col.isTrigger = true;
