@@ -298,9 +298,9 @@ public class PlayerController : MonoBehaviour
             }
 
            
-                // The magnet lasts a fixed 20 s, while its bar scales with durationForMagnet; the
-                // two only agree while that is 20. This timer is not reset here either.
-                if(isGotMagnet && DeactiveMagnet(20f))
+                // The magnet lasts durationForMagnet seconds, as its bar shows. This timer is not
+                // reset here either.
+                if(isGotMagnet && DeactiveMagnet(durationForMagnet))
                 {
                     isGotMagnet = false;
                 }
