@@ -684,7 +684,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     bool WaitForSeconds(float waitingTimeInSeconds)
     {
-        shieldSprite.fillAmount = 1f - Mathf.InverseLerp(0f, (float)durationForShield, shieldDuration);
+        shieldSprite.fillAmount = 1f - Mathf.InverseLerp(0f, durationForShield, shieldDuration);
         shieldDuration += Time.deltaTime;
         if (shieldDuration >= waitingTimeInSeconds)
         {          
@@ -702,7 +702,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     bool Wait_PlayerIsBoosted(float waitingTimeInSeconds)
     {      
-        boosterSprite.fillAmount = 1f - Mathf.InverseLerp(0f, (float) durationForBooster , boosterRemainedDuration);
+        boosterSprite.fillAmount = 1f - Mathf.InverseLerp(0f, durationForBooster , boosterRemainedDuration);
         boosterRemainedDuration += Time.deltaTime;    
 
         if (boosterRemainedDuration >= waitingTimeInSeconds)
@@ -731,7 +731,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     bool DeactiveMagnet(float waitingTimeInSeconds)
     {
-        magnetBarSprite.fillAmount = 1f - Mathf.InverseLerp(0f, (float)durationForMagnet, magnetDuration);
+        magnetBarSprite.fillAmount = 1f - Mathf.InverseLerp(0f, durationForMagnet, magnetDuration);
         magnetDuration += Time.deltaTime;
 
         if (magnetDuration >= waitingTimeInSeconds)

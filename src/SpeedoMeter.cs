@@ -210,7 +210,7 @@ public class SpeedoMeter : MonoBehaviour {
 			shopPressed = false;
 			shopContainer.SetActive (true);
 			shopContainer.GetComponent<ShopController> ().tweenPos.PlayForward ();
-			TweenRotation[] aTwrotation = shopContainer.GetComponentsInChildren <TweenRotation>() as TweenRotation[];
+			TweenRotation[] aTwrotation = shopContainer.GetComponentsInChildren <TweenRotation>();
 			foreach (TweenRotation aTween in aTwrotation) {
 				aTween.PlayForward ();
 			}
