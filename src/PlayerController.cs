@@ -42,7 +42,7 @@ public class PlayerController : MonoBehaviour
     private float savedMaxSpeed;
     private Rigidbody rigidBody;
     public Rigidbody[] charRigid;
-    private Collider[] _collider;
+    private Collider[] charColliders;
     /// <summary>
     /// Seconds the shield has been active. It is shared by every shield pickup and only reset in
     /// Start, so a second shield in the same level ends at once.
@@ -82,12 +82,12 @@ public class PlayerController : MonoBehaviour
         // The rider's ragdoll bodies stay kinematic triggers until a crash, so they ride along
         // with the bike without physics.
         charRigid = character.GetComponentsInChildren<Rigidbody>();
-        _collider = character.GetComponentsInChildren<Collider>();
+        charColliders = character.GetComponentsInChildren<Collider>();
 
         foreach ( Rigidbody r  in charRigid){            
             r.isKinematic = true;            
         }
-        foreach (Collider c in _collider)
+        foreach (Collider c in charColliders)
         {
             c.isTrigger = true;
         }
@@ -636,7 +636,7 @@ public class PlayerController : MonoBehaviour
                 // Unparenting lets the ragdoll fly free of the bike.
                 character.transform.parent = null;
                    
-              foreach(Collider c in _collider)
+              foreach(Collider c in charColliders)
                 {
                     c.isTrigger = false;
                 }
