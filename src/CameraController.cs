@@ -10,7 +10,7 @@ public class CameraController : MonoBehaviour {
 	private float offset;
 	private float playerSize_Z;
 	
-	private Quaternion targetRoation;
+	private Quaternion targetRotation;
 	private Quaternion originalRotation;
 	private Quaternion rotationBeforeGameStart;
 	private Quaternion tunnelViewRotation;
@@ -32,7 +32,7 @@ public class CameraController : MonoBehaviour {
 		offset = transform.position.z - player.transform.position.z;
 		targetPos = transform.position;
 		originalPos = transform.position;
-		targetRoation = transform.rotation;
+		targetRotation = transform.rotation;
 		originalRotation = transform.rotation;
 		// Original pose is recorded above before the camera is moved to this intro pose, so the
 		// order matters.
@@ -95,7 +95,7 @@ public class CameraController : MonoBehaviour {
 			// Toggles between the close view and the original view.
 			if (targetPos == originalPos) {
 				targetPos = new Vector3 (0, 0.44f, 0.059f);
-				targetRoation = Quaternion.Euler (31.3f, 0.0f, 0.0f);
+				targetRotation = Quaternion.Euler (31.3f, 0.0f, 0.0f);
 				Camera.main.fieldOfView = 60;
 				Camera.main.nearClipPlane = 0.2f;
 				player.transform.localPosition = new Vector3 (player.transform.position.x,player.transform.position.y, 0.6f);
@@ -103,14 +103,14 @@ public class CameraController : MonoBehaviour {
 			}
 			else {
 				targetPos = originalPos;
-				targetRoation = originalRotation;
+				targetRotation = originalRotation;
 				Camera.main.fieldOfView = 48;
 				Camera.main.nearClipPlane = 0.2f;
 				player.transform.localPosition = new Vector3 (player.transform.position.x, player.transform.position.y, 1.1014f);
 				offset = transform.position.z - player.transform.position.z;
 			}
 			transform.position = targetPos;
-			transform.rotation = targetRoation;
+			transform.rotation = targetRotation;
 
 			// Buttons sit in world space relative to the camera, so they are placed again after
 			// the camera jumps.

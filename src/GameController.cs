@@ -186,7 +186,7 @@ public class GameController : MonoBehaviour
 			targetLabel.GetComponent<TweenScale>().PlayReverse();
 		}
 
-		AudioControll();
+		AudioControl();
 	}
 	
 	/// <summary>
@@ -391,7 +391,7 @@ public class GameController : MonoBehaviour
 	/// <summary>
 	/// music_on 1 enables the source, 2 disables it, and other values leave it alone.
 	/// </summary>
-	void AudioControll()
+	void AudioControl()
 	{
 		if(PlayerPrefs.GetInt("music_on")==1 && !audiosource.enabled)
 		{

@@ -18,7 +18,7 @@ public class MultiTouchScript : MonoBehaviour {
 	Rigidbody rigidBody;
 	float factorConstant = 80;
 	float speedMultiplier = 1;
-	float rotaionMultiplier = 3;
+	float rotationMultiplier = 3;
 	public bool isAccelerometerMode;
 	public bool isMannualMode;
 	RaycastHit touchHit;
@@ -47,13 +47,13 @@ public class MultiTouchScript : MonoBehaviour {
 		isMoveToRight = false;
 
 		playerAnimator = GetComponent<Animator> ();
-		returmFromBoostPlayed = true;
+		returnFromBoostPlayed = true;
 		brake.GetComponent<BoxCollider> ().size = new Vector3 (5, 3, 0.2f);
 		accelerator.GetComponent<BoxCollider> ().size = new Vector3 (20, 14, 0.2f);
 	}
 	bool boostPlayed;
 
-	bool returmFromBoostPlayed;
+	bool returnFromBoostPlayed;
 
 	bool sitToBrakePlayed;
 
