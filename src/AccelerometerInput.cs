@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class AccelerometerInput : MonoBehaviour 
 {
-	float iPx;
+	float tiltX;
 	GameObject touchNavigation;
 	GameObject tiltNavigation;
 	MultiTouchScript multiTouchesScript;
@@ -39,19 +39,19 @@ public class AccelerometerInput : MonoBehaviour
 		if(!GameController.isPaused && GameController.isStartNow && !GameController.isLevelFailed 
            && !GameController.isLevelComplete && multiTouchesScript.isAccelerometerMode)
 		{
-            iPx = Input.acceleration.x;
+            tiltX = Input.acceleration.x;
 
-			if(Mathf.Abs(iPx) > moveThreshold)
+			if(Mathf.Abs(tiltX) > moveThreshold)
 			{
 				// The direction is chosen only when neither flag is set, so a tilt through zero
 				// keeps the side until the dead zone clears it.
-				if(iPx > 0f && !multiTouchesScript.isMoveToLeft && !multiTouchesScript.isMoveToRight)
+				if(tiltX > 0f && !multiTouchesScript.isMoveToLeft && !multiTouchesScript.isMoveToRight)
 				{
 					multiTouchesScript.isMoveToRight = true;
 					multiTouchesScript.isMoveToLeft = false;
 				}
 
-				else if(iPx < 0f && !multiTouchesScript.isMoveToLeft && !multiTouchesScript.isMoveToRight)
+				else if(tiltX < 0f && !multiTouchesScript.isMoveToLeft && !multiTouchesScript.isMoveToRight)
 				{
 					multiTouchesScript.isMoveToRight = false;
 					multiTouchesScript.isMoveToLeft = true;

@@ -25,9 +25,9 @@ public class InstantiateRash : MonoBehaviour
 		// The random wait is drawn again every frame, so the delay lands anywhere from 6 to under
 		// 10 seconds. The timer runs only while the bike is fast, so a wait that ends drops a letter.
 		if (rash.Count > 0 && SpeedoMeter.speed_kmph > 80f && WaitForSeconds_ (Random.Range (6, 10))) {
-			float temp=Random.Range(boundary.xMin,boundary.xMax);
+			float x=Random.Range(boundary.xMin,boundary.xMax);
 			// The x is scaled down by 1000 from the boundary range, and z is 3.5 units ahead.
-			GameObject collectableRash = Instantiate(rash[0], new Vector3 (temp/1000, rash[0].transform.localPosition.y, this.transform.localPosition.z + 3.5f), Quaternion.identity) as GameObject;
+			GameObject collectableRash = Instantiate(rash[0], new Vector3 (x/1000, rash[0].transform.localPosition.y, this.transform.localPosition.z + 3.5f), Quaternion.identity) as GameObject;
 			collectableRash.transform.parent = collectables.transform;
 			rash.RemoveAt(0);
 		}

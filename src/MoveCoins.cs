@@ -9,14 +9,14 @@ public class MoveCoins : MonoBehaviour
 
 	public GameObject player;
 	private float player_speed;
-	private Vector3 tempPos;
+	private Vector3 pullOffset;
 	private bool isActivated;
 
 	void Start () 
 	{
 		isActivated = false;
 		player = GameObject.FindWithTag ("Player");
-		tempPos = new Vector3 (0f, 0.05f, 0.1f);
+		pullOffset = new Vector3 (0f, 0.05f, 0.1f);
 	}
 
 	void Update () 
@@ -29,7 +29,7 @@ public class MoveCoins : MonoBehaviour
                 // coins are never chased.
                 if (transform.position.z > player.transform.position.z && Vector3.Distance(transform.position, player.transform.position) < 1f)
                 {
-                    transform.position = Vector3.MoveTowards(transform.position, player.transform.position + tempPos, Time.deltaTime * 9f);
+                    transform.position = Vector3.MoveTowards(transform.position, player.transform.position + pullOffset, Time.deltaTime * 9f);
                 }
             }
 
