@@ -40,12 +40,12 @@ public class BikeBar1 : MonoBehaviour {
 
             if (GameController.isLevelComplete) {
                 // Start value minus seconds left is the time taken. For example, 60 - 12 = 48.
-                LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel1.sec3 - SecDisplayLevel1.sec2) + " seconds";
+                LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel1.startSec - SecDisplayLevel1.secLeft) + " seconds";
                 // 10 or more seconds left earns 3000, 5 to 9 earns 1500, and anything less earns
                 // 500.
-                if (SecDisplayLevel1.sec2 >= 10) {
+                if (SecDisplayLevel1.secLeft >= 10) {
                     PlayerController.thisLevelCash = 3000;
-                } else if (SecDisplayLevel1.sec2 >= 5 && SecDisplayLevel1.sec2 < 10) {
+                } else if (SecDisplayLevel1.secLeft >= 5 && SecDisplayLevel1.secLeft < 10) {
                     PlayerController.thisLevelCash = 1500;
                 } else {
                     PlayerController.thisLevelCash = 500;
@@ -53,7 +53,7 @@ public class BikeBar1 : MonoBehaviour {
             }
 
             if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
-                if (SecDisplayLevel1.sec2 <= 0) {
+                if (SecDisplayLevel1.secLeft <= 0) {
                     LevelFailed.reasonText = "Out of time.";
                 } else {
                     LevelFailed.reasonText = "Try again.";

@@ -23,12 +23,12 @@ public class BikeBar10 : MonoBehaviour {
     {
         if(uibike_barSprite)
         {
-            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, SecDisplayLevel10.sec3, SecDisplayLevel10.totalConsumedTime);
+            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, SecDisplayLevel10.startSec, SecDisplayLevel10.totalConsumedTime);
             for_bike_show = uibike_barSprite.fillAmount;
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
             // The win comes only once the timer is out and at least 40 s were spent at speed.
             // Checking the flag first avoids setting it again each frame.
-            if (SecDisplayLevel10.sec2 <= 0 && SecDisplayLevel10.surviveSec >= 40 && !GameController.isLevelComplete)
+            if (SecDisplayLevel10.secLeft <= 0 && SecDisplayLevel10.surviveSec >= 40 && !GameController.isLevelComplete)
             {
                 GameController.isLevelComplete = true;
             }

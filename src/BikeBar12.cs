@@ -36,8 +36,8 @@ public class BikeBar12 : MonoBehaviour {
             {
                 achievedTargetLabel.text = "" + ClosePass.countClosePass + "";
             }    
-            // Fill is totalConsumedTime over sec3, clamped to 0..1.
-            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, sec_display.sec3, sec_display.totalConsumedTime);
+            // Fill is totalConsumedTime over startSec, clamped to 0..1.
+            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, sec_display.startSec, sec_display.totalConsumedTime);
             for_bike_show = uibike_barSprite.fillAmount;
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
@@ -61,7 +61,7 @@ public class BikeBar12 : MonoBehaviour {
             }
             // This runs after the cash block, so a completion set here is scored on the next
             // frame.
-            if (ClosePass.countClosePass >= 8 && sec_display.sec2 <= 0 ) 
+            if (ClosePass.countClosePass >= 8 && sec_display.secLeft <= 0 ) 
             {
                 GameController.isLevelComplete = true;
             }

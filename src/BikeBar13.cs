@@ -26,13 +26,13 @@ public class BikeBar13 : MonoBehaviour {
     {
         if(uibike_barSprite)
         {
-            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, SecDisplayLevel13.sec3, SecDisplayLevel13.totalConsumedTime);
+            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, SecDisplayLevel13.startSec, SecDisplayLevel13.totalConsumedTime);
             for_bike_show = uibike_barSprite.fillAmount;
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
             // The win needs the timer out and at least 60 s at speed. The flag check avoids
             // setting it again each frame.
-            if(SecDisplayLevel13.sec2 <= 0 && SecDisplayLevel13.surviveSec >= 60 && !GameController.isLevelComplete)
+            if(SecDisplayLevel13.secLeft <= 0 && SecDisplayLevel13.surviveSec >= 60 && !GameController.isLevelComplete)
             {
                 GameController.isLevelComplete = true;
             }

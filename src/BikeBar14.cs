@@ -35,12 +35,12 @@ public class BikeBar14 : MonoBehaviour {
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
             if (GameController.isLevelComplete) {
-                LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds";
-                // sec_display.sec2 of 10 or more earns 3000, 5 to 9 earns 1500, and lower earns
+                LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds";
+                // sec_display.secLeft of 10 or more earns 3000, 5 to 9 earns 1500, and lower earns
                 // 500.
-                if (sec_display.sec2 >= 10) {
+                if (sec_display.secLeft >= 10) {
                     PlayerController.thisLevelCash = 3000;
-                } else if (sec_display.sec2 >= 5 && sec_display.sec2 < 10) {
+                } else if (sec_display.secLeft >= 5 && sec_display.secLeft < 10) {
                     PlayerController.thisLevelCash = 1500;
                 } else {
                     PlayerController.thisLevelCash = 500;

@@ -38,8 +38,8 @@ public class BikeBar15 : MonoBehaviour {
             {
                 achievedTargetLabel.text = "" + PlayerController.thisLevelCoins + "";
             }     
-            // Fill is totalConsumedTime over sec3, clamped to 0..1.
-            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, sec_display.sec3, sec_display.totalConsumedTime);
+            // Fill is totalConsumedTime over startSec, clamped to 0..1.
+            uibike_barSprite.fillAmount = Mathf.InverseLerp(0, sec_display.startSec, sec_display.totalConsumedTime);
             for_bike_show = uibike_barSprite.fillAmount;
             bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
@@ -50,7 +50,7 @@ public class BikeBar15 : MonoBehaviour {
             }
 
             // This is set before the scoring block, so the same frame writes the result and cash.
-            if ( sec_display.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete)
+            if ( sec_display.secLeft <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete)
             {
                 GameController.isLevelComplete = true;
             }

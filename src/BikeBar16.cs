@@ -57,14 +57,14 @@ public class BikeBar16 : MonoBehaviour
 
 		if (GameController.isLevelComplete)
 				{
-					LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds";
-					// The reward tiers follow sec2, read here as the seconds still left on the
+					LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds";
+					// The reward tiers follow secLeft, read here as the seconds still left on the
 					// timer.
-					if (sec_display.sec2 >= 10)
+					if (sec_display.secLeft >= 10)
 					{
 						PlayerController.thisLevelCash = 3000;
 					}
-					else if (sec_display.sec2 >= 5 && sec_display.sec2 < 10)
+					else if (sec_display.secLeft >= 5 && sec_display.secLeft < 10)
 					{
 						PlayerController.thisLevelCash = 1500;
 					}

@@ -104,7 +104,7 @@ public class BikeBar17 : MonoBehaviour
 			}
 
 		// The bar fills with elapsed time, e.g. 30 of 60 seconds gives 0.5.
-		uibike_barSprite.fillAmount = Mathf.InverseLerp (0f, sec_display.sec3, sec_display.totalConsumedTime);
+		uibike_barSprite.fillAmount = Mathf.InverseLerp (0f, sec_display.startSec, sec_display.totalConsumedTime);
 		for_bike_show = uibike_barSprite.fillAmount;
 		bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
@@ -113,7 +113,7 @@ public class BikeBar17 : MonoBehaviour
 			sec_display.notFailOnTimer = true;
 		}
 
-		if (sec_display.sec2 <= 0 && achievedTargetLabel.Length>=10 && !GameController.isLevelComplete) {
+		if (sec_display.secLeft <= 0 && achievedTargetLabel.Length>=10 && !GameController.isLevelComplete) {
 			GameController.isLevelComplete = true;
 		}
 

@@ -58,7 +58,7 @@ public class BikeBar18 : MonoBehaviour
 			// The opponent has not reached the finish, so the player won.
 			if (!opponentScript.isOnFinishPoint)
 			{
-				LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+				LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft) + " seconds.";
 				PlayerController.thisLevelCash = 3000;
 			}
 			else

@@ -79,7 +79,7 @@ public class BikeBar19 : MonoBehaviour
 			else if(cnt==2){
 				PlayerController.thisLevelCash=500;
 			}
-			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 	}
 }

@@ -62,7 +62,7 @@ public class BikeBar2 : MonoBehaviour
                 achievedTargetLabel.text = "" + ClosePass.countClosePass + "";
 		}
     
-      uibike_barSprite.fillAmount = Mathf.InverseLerp (0f, sec_display.sec3, sec_display.totalConsumedTime);
+      uibike_barSprite.fillAmount = Mathf.InverseLerp (0f, sec_display.startSec, sec_display.totalConsumedTime);
       for_bike_show = uibike_barSprite.fillAmount;
       bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
@@ -85,7 +85,7 @@ public class BikeBar2 : MonoBehaviour
 			}
 
 		// Three or more overtakes when the timer runs out counts as a win.
-		if (ClosePass.countClosePass >= 3 && sec_display.sec2 <= 0) {
+		if (ClosePass.countClosePass >= 3 && sec_display.secLeft <= 0) {
 			GameController.isLevelComplete = true;
 		}
 
@@ -97,7 +97,7 @@ public class BikeBar2 : MonoBehaviour
 		// Only a timer or goal failure sets a reason here, not a crash that destroyed the player.
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer)
 			{
-				if (sec_display.sec2 <= 0)
+				if (sec_display.secLeft <= 0)
 				{
 					LevelFailed.reasonText = "Out of time.You have only " + ClosePass.countClosePass + " close overtakes.";
 				}

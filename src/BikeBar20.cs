@@ -80,7 +80,7 @@ public class BikeBar20 : MonoBehaviour
 			else{
 				PlayerController.thisLevelCash=50;
 			}
-			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 	}
 }

@@ -89,15 +89,15 @@ public class BikeBar21 : MonoBehaviour
 			else if(cnt==2){
 				PlayerController.thisLevelCash=500;
 			}
-			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft) + " seconds.";
 
 		}
 
 		// A crash that destroyed the player is left out of these reasons.
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer)
 		{
-			// sec2 at or below zero means the timer ran out; otherwise the coin goal was missed.
-			if (sec_display.sec2 <= 0)
+			// secLeft at or below zero means the timer ran out; otherwise the coin goal was missed.
+			if (sec_display.secLeft <= 0)
 			{
 				LevelFailed.reasonText = "Out of time.";
 			}

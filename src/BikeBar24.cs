@@ -76,13 +76,13 @@ public class BikeBar24 : MonoBehaviour
 			else if(cnt==1){
 				PlayerController.thisLevelCash =1500;
 			}
-			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer)
 		{
 			// Both branches give the same out-of-time reason.
-			if (sec_display.sec2 <= 0)
+			if (sec_display.secLeft <= 0)
 			{
 				LevelFailed.reasonText = "Out of time.";
 			}

@@ -67,9 +67,9 @@ public class BikeBar25 : MonoBehaviour {
 			if(opponentOutside == 0)
 			{
 				PlayerController.thisLevelCash = 3000;
-				// sec3 is the starting time and sec2 the time left, so with 60 and 42 this shows
-				// 18 seconds.
-				LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel25.sec3 - SecDisplayLevel25.sec2) + " seconds.";
+				// startSec is the starting time and secLeft the time left, so with 60 and 42 this
+				// shows 18 seconds.
+				LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel25.startSec - SecDisplayLevel25.secLeft) + " seconds.";
 			}
 			else if(opponentOutside == 1)
 			{
@@ -79,7 +79,7 @@ public class BikeBar25 : MonoBehaviour {
 		}
 
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
-			if (SecDisplayLevel25.sec2 <= 0) {
+			if (SecDisplayLevel25.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "Out of time";

@@ -83,12 +83,12 @@ public class BikeBar26 : MonoBehaviour {
 			}
 			// Elapsed time is the start value minus the time left, read from sec_display rather
 			// than a per-level timer.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// The timer reaching zero overrides the close-pass message.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have only " + ClosePass.countClosePass + " close overtakes.";

@@ -80,12 +80,12 @@ public class BikeBar27 : MonoBehaviour {
 				PlayerController.thisLevelCash = 500;
 			}
 			// For example, a start of 90 with 25 left gives 65 seconds.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// Zero time left wins over the smash-count message.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have smashed only " + PlayerController.countSmashedVehicles + " vehicles.";

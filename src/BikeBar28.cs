@@ -86,12 +86,12 @@ public class BikeBar28 : MonoBehaviour {
 				PlayerController.thisLevelCash = 500;
 			}
 			// Elapsed seconds are the start time minus the time left on sec_display.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// Running out of time takes priority over the close-pass count message.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have only " + ClosePass.countClosePass + " close overtakes.";

@@ -84,12 +84,12 @@ public class BikeBar29 : MonoBehaviour {
 				PlayerController.thisLevelCash = 500;
 			}
 			// Start time minus the time left gives the seconds taken.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// Both branches show the same text.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "Out of time.";

@@ -33,12 +33,12 @@ public class BikeBar3 : MonoBehaviour {
 		{
 			// Fill is consumed time over the starting seconds, clamped, so it reaches 1 when the
 			// clock would run out.
-			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, SecDisplayLevel3.sec3, SecDisplayLevel3.totalConsumedTime);
+			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, SecDisplayLevel3.startSec, SecDisplayLevel3.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
 			bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint , uibike_barSprite.fillAmount);
 			
 			// With the clock at zero and at least 40 high-speed seconds, the level counts as won.
-			if (SecDisplayLevel3.sec2 <= 0 && SecDisplayLevel3.surviveSec >= 40 && !GameController.isLevelComplete) {
+			if (SecDisplayLevel3.secLeft <= 0 && SecDisplayLevel3.surviveSec >= 40 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			// No once-only guard here, so the reward and text are rewritten every frame after
@@ -59,7 +59,7 @@ public class BikeBar3 : MonoBehaviour {
 				}
 			}
 			if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
-				if (SecDisplayLevel3.sec2 <= 0) {
+				if (SecDisplayLevel3.secLeft <= 0) {
 					LevelFailed.reasonText = "Out of time.";
 				} else
 					LevelFailed.reasonText = "Try again.";

@@ -87,12 +87,12 @@ public class BikeBar30 : MonoBehaviour {
 				// zero.
 				PlayerController.thisLevelCash = 50;
 			}
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// An empty clock overrides the close-pass message.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have only " + ClosePass.countClosePass + " close overtakes.";

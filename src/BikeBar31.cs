@@ -86,12 +86,12 @@ public class BikeBar31 : MonoBehaviour {
 				PlayerController.thisLevelCash = 50;
 			}
 			// For example, starting at 120 with 48 left gives 72 seconds.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// Timeout text beats the smash-count text.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have smashed only " + PlayerController.countSmashedVehicles + " vehicles.";

@@ -90,12 +90,12 @@ public class BikeBar32 : MonoBehaviour {
 				PlayerController.thisLevelCash = 50;
 			}
 			// Seconds taken are start minus time left, from sec_display.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// Out-of-time wins over the close-pass count.
-			if (sec_display.sec2 <= 0) {
+			if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time.";
 			} else
 				LevelFailed.reasonText = "You have only " + ClosePass.countClosePass + " close overtakes.";

@@ -95,16 +95,16 @@ public class BikeBar33 : MonoBehaviour
             else if(countComplete==3) {
                 PlayerController.thisLevelCash = 50;
             }
-            // sec3 is the starting time and sec2 the time left, so a 60 s timer ending at 18 gives
-            // 42 seconds.
-            LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+            // startSec is the starting time and secLeft the time left, so a 60 s timer ending at 18
+            // gives 42 seconds.
+            LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
         }
 
 
         // A destroyed player keeps whatever message was set elsewhere.
         if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 
-            if (sec_display.sec2 <= 0) {
+            if (sec_display.secLeft <= 0) {
                 LevelFailed.reasonText = "Out of time.";
             }
             else  {

@@ -90,7 +90,7 @@ public class BikeBar34 : MonoBehaviour
             }
            
             // Time used is the starting seconds minus the seconds left.
-            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel34.sec3 - SecDisplayLevel34.sec2) + " seconds.";
+            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel34.startSec - SecDisplayLevel34.secLeft) + " seconds.";
         }
 
 
@@ -98,17 +98,17 @@ public class BikeBar34 : MonoBehaviour
 
             // Order matters: the 30-second check must come before the plain timeout message, or it
             // would never be reached.
-            if (SecDisplayLevel34.sec2 <= 0 && SecDisplayLevel34.surviveSec < 30) {
+            if (SecDisplayLevel34.secLeft <= 0 && SecDisplayLevel34.surviveSec < 30) {
                 LevelFailed.reasonText = "You maintained 100 kmph less than " + SecDisplayLevel34.surviveSec + "seconds.";
 
              
             }
 
-            else if (SecDisplayLevel34.sec2 <= 0) {
+            else if (SecDisplayLevel34.secLeft <= 0) {
                 LevelFailed.reasonText = "Out of time";
             }
            
-            else if (SecDisplayLevel34.sec2 > 0 ) {
+            else if (SecDisplayLevel34.secLeft > 0 ) {
                 LevelFailed.reasonText = "Mission failed.";
             }
             

@@ -95,25 +95,25 @@ public class BikeBar35 : MonoBehaviour
                 PlayerController.thisLevelCash = 500;
             }
            
-            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel35.sec3 - SecDisplayLevel35.sec2) + " seconds.";
+            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel35.startSec - SecDisplayLevel35.secLeft) + " seconds.";
         }
 
 
         if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 
             // Failing on both counts at once falls through to the plain "Out of time" message.
-            if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins < 30 && SecDisplayLevel35.surviveSec >= 20) {
+            if (SecDisplayLevel35.secLeft <= 0 && PlayerController.thisLevelCoins < 30 && SecDisplayLevel35.surviveSec >= 20) {
                 LevelFailed.reasonText = "Out of time. You got " + PlayerController.thisLevelCoins + " coins only.";
              }
-             else if (SecDisplayLevel35.sec2 <= 0 && PlayerController.thisLevelCoins >= 30 && SecDisplayLevel35.surviveSec < 20) {
+             else if (SecDisplayLevel35.secLeft <= 0 && PlayerController.thisLevelCoins >= 30 && SecDisplayLevel35.surviveSec < 20) {
                 LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel35.surviveSec + " seconds only.";
              }
 
-            else if (SecDisplayLevel35.sec2 <= 0) {
+            else if (SecDisplayLevel35.secLeft <= 0) {
                 LevelFailed.reasonText = "Out of time";
             }
            
-            else if (SecDisplayLevel35.sec2 > 0 ) {
+            else if (SecDisplayLevel35.secLeft > 0 ) {
                 LevelFailed.reasonText = "Mission failed.";
             }
             

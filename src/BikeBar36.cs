@@ -94,7 +94,7 @@ public class BikeBar36 : MonoBehaviour
             else if(countComplete==3) {
                 PlayerController.thisLevelCash = 50;
             }
-            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel36.sec3 - SecDisplayLevel36.sec2) + " seconds.";
+            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel36.startSec - SecDisplayLevel36.secLeft) + " seconds.";
         }
 
 
@@ -102,18 +102,18 @@ public class BikeBar36 : MonoBehaviour
 
             // Checks which target was missed when time ran out; missing both falls to the general
             // message.
-            if (SecDisplayLevel36.sec2 <= 0 && PlayerController.thisLevelCoins < 80 && SecDisplayLevel36.surviveSec >= 30) {
+            if (SecDisplayLevel36.secLeft <= 0 && PlayerController.thisLevelCoins < 80 && SecDisplayLevel36.surviveSec >= 30) {
                 LevelFailed.reasonText = "Out of time. You got " + PlayerController.thisLevelCoins + " coins only.";
              }
-             else if (SecDisplayLevel36.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && SecDisplayLevel36.surviveSec < 30) {
+             else if (SecDisplayLevel36.secLeft <= 0 && PlayerController.thisLevelCoins >= 80 && SecDisplayLevel36.surviveSec < 30) {
                 LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel36.surviveSec + " seconds only.";
              }
 
-            else if (SecDisplayLevel36.sec2 <= 0) {
+            else if (SecDisplayLevel36.secLeft <= 0) {
                 LevelFailed.reasonText = "Out of time";
             }
            
-            else if (SecDisplayLevel36.sec2 > 0 ) {
+            else if (SecDisplayLevel36.secLeft > 0 ) {
                 LevelFailed.reasonText = "Mission failed.";
             }
             

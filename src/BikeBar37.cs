@@ -96,7 +96,7 @@ public class BikeBar37 : MonoBehaviour
             else if(countComplete==3) {
                 PlayerController.thisLevelCash = 50;
             }
-            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel37.sec3 - SecDisplayLevel37.sec2) + " seconds.";
+            LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel37.startSec - SecDisplayLevel37.secLeft) + " seconds.";
         }
 
 
@@ -104,18 +104,18 @@ public class BikeBar37 : MonoBehaviour
 
              
             // Missing both targets gives the general message.
-            if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass < 5 && SecDisplayLevel37.surviveSec >= 30) {
+            if (SecDisplayLevel37.secLeft <= 0 && ClosePass.countClosePass < 5 && SecDisplayLevel37.surviveSec >= 30) {
                 LevelFailed.reasonText = "Out of time. You did " + ClosePass.countClosePass + " close passes only.";
              }
-             else if (SecDisplayLevel37.sec2 <= 0 && ClosePass.countClosePass >= 5 && SecDisplayLevel37.surviveSec < 30) {
+             else if (SecDisplayLevel37.secLeft <= 0 && ClosePass.countClosePass >= 5 && SecDisplayLevel37.surviveSec < 30) {
                 LevelFailed.reasonText = "Out of time. You maitained 100 kmph for " + SecDisplayLevel37.surviveSec + " seconds only.";
              }
 
-            else if (SecDisplayLevel37.sec2 <= 0) {
+            else if (SecDisplayLevel37.secLeft <= 0) {
                 LevelFailed.reasonText = "Out of time";
             }
            
-            else if (SecDisplayLevel37.sec2 > 0 ) {
+            else if (SecDisplayLevel37.secLeft > 0 ) {
                 LevelFailed.reasonText = "Mission failed.";
             }
             

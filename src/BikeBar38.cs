@@ -116,22 +116,22 @@ public class BikeBar38 : MonoBehaviour
 			} else if (oppCounts == 3) {
 				PlayerController.thisLevelCash = 50;
 			}
-			// sec3 is the starting seconds and sec2 the seconds left, so 60 - 42 gives "18
+			// startSec is the starting seconds and secLeft the seconds left, so 60 - 42 gives "18
 			// seconds".
-			LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel38.sec3 - SecDisplayLevel38.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (SecDisplayLevel38.startSec - SecDisplayLevel38.secLeft) + " seconds.";
 		}
 		// Level Failed Reasons
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			// A time-out names a single missed target only when the other one was met; a time-out
 			// with both missed falls through to "Out of time".
-			if (SecDisplayLevel38.sec2 <= 0 && ClosePass.countClosePass < 15 && PlayerController.countSmashedVehicles >= 35) {
+			if (SecDisplayLevel38.secLeft <= 0 && ClosePass.countClosePass < 15 && PlayerController.countSmashedVehicles >= 35) {
 				LevelFailed.reasonText = "Out of time. You did " + ClosePass.countClosePass + " close passes only.";
 				
-			} else if (SecDisplayLevel38.sec2 <= 0 && ClosePass.countClosePass >= 15 && PlayerController.countSmashedVehicles < 35) {
+			} else if (SecDisplayLevel38.secLeft <= 0 && ClosePass.countClosePass >= 15 && PlayerController.countSmashedVehicles < 35) {
 				LevelFailed.reasonText = "Out of time. You smashed only " + PlayerController.countSmashedVehicles + " vehicles.";
-			} else if (SecDisplayLevel38.sec2 <= 0) {
+			} else if (SecDisplayLevel38.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time";
-			} else if (SecDisplayLevel38.sec2 > 0) {
+			} else if (SecDisplayLevel38.secLeft > 0) {
 				LevelFailed.reasonText = "Mission failed.";
 			}
 		}

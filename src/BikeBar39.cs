@@ -100,7 +100,7 @@ public class BikeBar39 : MonoBehaviour
 			// Only a win pays 3000; any other place pays a flat 50.
 			if (oppCounts == 0) {
 				PlayerController.thisLevelCash = 3000;
-				LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+				LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 			} else if (oppCounts == 1) {
 				PlayerController.thisLevelCash = 50;
 				LevelComplete.reasonText = "Complete the race before your opponent.";
@@ -116,12 +116,12 @@ public class BikeBar39 : MonoBehaviour
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			
 			// Length counts every pickup collected, so a letter picked up twice counts twice.
-			if (sec_display.sec2 <= 0 && achievedTargetLabel.Length < 4) {
+			if (sec_display.secLeft <= 0 && achievedTargetLabel.Length < 4) {
 				LevelFailed.reasonText = "You have only collected " + achievedTargetLabel.Length + " words.";
 				
-			} else if (sec_display.sec2 <= 0) {
+			} else if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time";
-			} else if (sec_display.sec2 > 0) {
+			} else if (sec_display.secLeft > 0) {
 				LevelFailed.reasonText = "Mission failed.";
 			}
 		}

@@ -48,8 +48,8 @@ public class BikeBar4 : MonoBehaviour
 				achievedTargetLabel.text = InstantiateFuelBottle.collectedFuels + string.Empty;
 			}
 
-			// With sec3 = 60 and 30 seconds used, the fill is 0.5.
-			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.sec3, sec_display.totalConsumedTime);
+			// With startSec = 60 and 30 seconds used, the fill is 0.5.
+			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.startSec, sec_display.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
 			
 			bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
@@ -59,7 +59,7 @@ public class BikeBar4 : MonoBehaviour
 				sec_display.notFailOnTimer = true;
 			}
 			// Completion comes only from the clock running out with the target met.
-			if (sec_display.sec2 <= 0 && InstantiateFuelBottle.collectedFuels >= 4 && !GameController.isLevelComplete) {
+			if (sec_display.secLeft <= 0 && InstantiateFuelBottle.collectedFuels >= 4 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			// This runs every frame once the level is complete, so the cash follows the bottle

@@ -122,19 +122,19 @@ public class BikeBar40 : MonoBehaviour
 				PlayerController.thisLevelCash = 50;
 			}
 			// The time is taken from sec_display and not from a level-specific timer.
-			LevelComplete.reasonText = "You completed in just " + (sec_display.sec3 - sec_display.sec2) + " seconds.";
+			LevelComplete.reasonText = "You completed in just " + (sec_display.startSec - sec_display.secLeft) + " seconds.";
 		}
 		// Level Failed Reasons
 		if (GameController.isLevelFailed && !PlayerController.isDestroyPlayer) {
 			
 			// A time-out blames a single target only when the other one was met; otherwise it
 			// shows the plain message.
-			if (sec_display.sec2 <= 0 && achievedTargetLabel.Length < 5 && PlayerController.thisLevelCoins >= 60) {
+			if (sec_display.secLeft <= 0 && achievedTargetLabel.Length < 5 && PlayerController.thisLevelCoins >= 60) {
 				LevelFailed.reasonText = "You have only collected " + achievedTargetLabel.Length + " words.";
 				
-			} else if (sec_display.sec2 <= 0 && achievedTargetLabel.Length >= 5 && PlayerController.thisLevelCoins < 60) {
+			} else if (sec_display.secLeft <= 0 && achievedTargetLabel.Length >= 5 && PlayerController.thisLevelCoins < 60) {
 				LevelFailed.reasonText = "You have only collected " + PlayerController.thisLevelCoins + " coins only.";
-			} else if (sec_display.sec2 <= 0) {
+			} else if (sec_display.secLeft <= 0) {
 				LevelFailed.reasonText = "Out of time";
 			} else {
 				LevelFailed.reasonText = "Mission failed.";

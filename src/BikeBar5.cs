@@ -46,7 +46,7 @@ public class BikeBar5 : MonoBehaviour
 				achievedTargetLabel.text = PlayerController.thisLevelCoins + string.Empty;
 			}
 
-			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.sec3, sec_display.totalConsumedTime);
+			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.startSec, sec_display.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
 			
 			bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
@@ -55,7 +55,7 @@ public class BikeBar5 : MonoBehaviour
 				sec_display.notFailOnTimer = true;
 			}
 
-			if (sec_display.sec2 <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete) {
+			if (sec_display.secLeft <= 0 && PlayerController.thisLevelCoins >= 80 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			if (GameController.isLevelComplete) {

@@ -51,7 +51,7 @@ public class BikeBar6 : MonoBehaviour
 				achievedTargetLabel.text = smashedVehicles + string.Empty;
 			}
 
-			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.sec3, sec_display.totalConsumedTime);
+			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.startSec, sec_display.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
 			
 			bike_show.transform.position = Vector3.Lerp (bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
@@ -61,7 +61,7 @@ public class BikeBar6 : MonoBehaviour
 				sec_display.notFailOnTimer = true;
 			}
 
-			if (sec_display.sec2 <= 0 && smashedVehicles > 10 && !GameController.isLevelComplete) {
+			if (sec_display.secLeft <= 0 && smashedVehicles > 10 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			if (GameController.isLevelComplete) {

@@ -84,7 +84,7 @@ public class BikeBar7 : MonoBehaviour
 			}
 
 
-			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.sec3, sec_display.totalConsumedTime);
+			uibike_barSprite.fillAmount = Mathf.InverseLerp (0, sec_display.startSec, sec_display.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
             
 
@@ -97,7 +97,7 @@ public class BikeBar7 : MonoBehaviour
 			}
 
 
-			if (sec_display.sec2 <= 0 && achievedTargetLabel.Length >= 3 && !GameController.isLevelComplete) {
+			if (sec_display.secLeft <= 0 && achievedTargetLabel.Length >= 3 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 			if (GameController.isLevelComplete) {

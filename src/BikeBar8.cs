@@ -48,14 +48,14 @@ public class BikeBar8 : MonoBehaviour
 
 		if (GameController.isLevelComplete)
 		{
-			LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2)+" seconds";
+			LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft)+" seconds";
 			// More seconds left on sec_display gives more cash: 10 or more pays 3000, 5 to 9 pays
 			// 1500, fewer pays 500.
-			if (sec_display.sec2 >= 10) 
+			if (sec_display.secLeft >= 10) 
 			{
 				PlayerController.thisLevelCash = 3000;
 			}
-			else if (sec_display.sec2 >= 5 && sec_display.sec2 < 10)
+			else if (sec_display.secLeft >= 5 && sec_display.secLeft < 10)
 			{
 				PlayerController.thisLevelCash = 1500;
 			}

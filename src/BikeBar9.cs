@@ -38,15 +38,16 @@ public class BikeBar9 : MonoBehaviour
 	{
 		if (uibike_barSprite) 
 		{
-			// Fill reaches 1 when totalConsumedTime equals sec3, e.g. 30 of 60 seconds gives 0.5.
-			uibike_barSprite.fillAmount = Mathf.InverseLerp(0.0f, SecDisplayLevel9.sec3, SecDisplayLevel9.totalConsumedTime);
+			// Fill reaches 1 when totalConsumedTime equals startSec, e.g. 30 of 60 seconds gives
+			// 0.5.
+			uibike_barSprite.fillAmount = Mathf.InverseLerp(0.0f, SecDisplayLevel9.startSec, SecDisplayLevel9.totalConsumedTime);
 			for_bike_show = uibike_barSprite.fillAmount;
 			bike_show.transform.position = Vector3.Lerp(bikeStartPoint, bikeEndPoint, uibike_barSprite.fillAmount);
 
 			// The 25-second survive threshold matches the fail check in
 			// SecDisplayLevel9.LateUpdate, so running out of time either completes or fails the
 			// level.
-			if (SecDisplayLevel9.sec2 <= 0 && SecDisplayLevel9.surviveSec >= 25 && !GameController.isLevelComplete) {
+			if (SecDisplayLevel9.secLeft <= 0 && SecDisplayLevel9.surviveSec >= 25 && !GameController.isLevelComplete) {
 				GameController.isLevelComplete = true;
 			}
 		

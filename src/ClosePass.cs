@@ -34,7 +34,7 @@ public class ClosePass : MonoBehaviour {
 			// Only these scenes turn each close pass into one extra second.
 			if(SceneManager.GetActiveScene().name=="8" || SceneManager.GetActiveScene().name=="16" || SceneManager.GetActiveScene().name=="29" || SceneManager.GetActiveScene().name=="24")
 			{
-				sec_display.sec2+=1;
+				sec_display.secLeft+=1;
 			}
 			print("close pass");
 		}

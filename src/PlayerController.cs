@@ -492,7 +492,7 @@ public class PlayerController : MonoBehaviour
                 GameController.isLevelComplete = true;
             }
 
-            else if (SceneManager.GetActiveScene().name == "16" && sec_display.sec3 - sec_display.sec2 <= 50)
+            else if (SceneManager.GetActiveScene().name == "16" && sec_display.startSec - sec_display.secLeft <= 50)
             {
                 GameController.isLevelComplete = true;
             }

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Countdown from the saved "TimeAttackRecord" value. It publishes the seconds left (sec2) and the
-/// start value (sec3) for other scripts.
+/// Countdown from the saved "TimeAttackRecord" value. It publishes the seconds left (secLeft) and
+/// the start value (startSec) for other scripts.
 /// </summary>
 public class SecDisplayLevel1 : MonoBehaviour {
 
     public static float totalConsumedTime;
 	public static bool notFailOnTimer;
 
-	public static int sec2;
+	public static int secLeft;
 	public int sec;
 	public GameObject levelfailed;
-	public static int sec3;
+	public static int startSec;
 	bool time_stop;
 	UILabel counttext;
 	float t;
@@ -23,8 +23,8 @@ public class SecDisplayLevel1 : MonoBehaviour {
 		time_stop = false;
 		counttext = GetComponent<UILabel> ();
 		sec = PlayerPrefs.GetInt ("TimeAttackRecord");
-		sec2 = sec;
-		sec3 = sec;
+		secLeft = sec;
+		startSec = sec;
 	    notFailOnTimer = false;
         totalConsumedTime = 0;
 
@@ -50,7 +50,7 @@ public class SecDisplayLevel1 : MonoBehaviour {
 		counttext.text = sec.ToString ("0");
 
         // A start value of 0 stops both the counting and the timer failure.
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             totalConsumedTime += Time.deltaTime;
             if (sec > 0)
@@ -60,13 +60,13 @@ public class SecDisplayLevel1 : MonoBehaviour {
 				}
 			}
 
-			sec2 = sec;
+			secLeft = sec;
 		}
 	}
 
 	void LateUpdate()
 	{
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             StartCoroutine(Wait());
 

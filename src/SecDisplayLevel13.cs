@@ -8,11 +8,11 @@ public class SecDisplayLevel13 : MonoBehaviour {
 
     public static float totalConsumedTime;
     public static bool notFailOnTimer;
-    public static int sec2;
+    public static int secLeft;
     public int sec;
     public GameObject levelfailed;
     public GameObject timer2Label;
-    public static int sec3;
+    public static int startSec;
     public static int surviveSec;
     bool time_stop;
     UILabel counttext;
@@ -23,8 +23,8 @@ public class SecDisplayLevel13 : MonoBehaviour {
 		time_stop = false;
 		counttext = GetComponent<UILabel> ();
         timer2LabelText = timer2Label.GetComponent<UILabel>();
-        sec2 = sec;
-		sec3 = sec;
+        secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
         surviveSec = 0;
         totalConsumedTime = 0;
@@ -60,7 +60,7 @@ public class SecDisplayLevel13 : MonoBehaviour {
 		counttext.text = sec.ToString ("0");
         timer2LabelText.text = surviveSec.ToString ("0");
 
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             totalConsumedTime += Time.deltaTime;
             if (sec > 0)
@@ -78,13 +78,13 @@ public class SecDisplayLevel13 : MonoBehaviour {
                       surviveSec += 1;
                  }
             }
-			// sec2 mirrors sec for BikeBar13's win check.
-			sec2 = sec;
+			// secLeft mirrors sec for BikeBar13's win check.
+			secLeft = sec;
 		}
 	}
     void LateUpdate()
 	{
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             StartCoroutine(Wait());
 

@@ -17,8 +17,8 @@ public class SecDisplayLevel25 : MonoBehaviour {
 	bool time_stop;
 	UILabel counttext;
 	UILabel timer2LabelText;
-	public static int sec2;
-	public static int sec3;
+	public static int secLeft;
+	public static int startSec;
 	public static int surviveSec;
 
 	void Start () {
@@ -26,8 +26,8 @@ public class SecDisplayLevel25 : MonoBehaviour {
 		counttext = GetComponent<UILabel>();
 		timer2LabelText = timer2Label.GetComponent<UILabel>();
 		// Statics are reset here because they keep their values across scene reloads.
-		sec2 = sec;
-		sec3 = sec;
+		secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
 		surviveSec = 0;
 		totalConsumedTime = 0;
@@ -68,9 +68,9 @@ public class SecDisplayLevel25 : MonoBehaviour {
 		counttext.text = sec.ToString("0");
 		timer2LabelText.text = surviveSec.ToString ("0");
 
-		// sec3 of zero or less stops all timing, so a level set up with no time never fails on the
-		// timer.
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) 
+		// startSec of zero or less stops all timing, so a level set up with no time never fails on
+		// the timer.
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) 
 		{
 			totalConsumedTime += Time.deltaTime;
 
@@ -84,12 +84,12 @@ public class SecDisplayLevel25 : MonoBehaviour {
 			{
 				surviveSec++;
 			}
-			sec2 = sec;
+			secLeft = sec;
 		}
 	}
 
 	void LateUpdate () {
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) {
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) {
 			// The coroutine only waits and then ends; failure is still decided in this same frame.
 			StartCoroutine (Wait ());
 			if (sec == 0) {

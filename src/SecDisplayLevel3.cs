@@ -10,7 +10,7 @@ public class SecDisplayLevel3 : MonoBehaviour {
 	public static float totalConsumedTime;
 	public GameObject levelfailed;
 	public GameObject timer2Label;
-	public static int sec3;
+	public static int startSec;
 	public static int surviveSec;
 	
 	public static bool notFailOnTimer;
@@ -18,15 +18,15 @@ public class SecDisplayLevel3 : MonoBehaviour {
 	bool time_stop;
 	UILabel counttext;
 	UILabel timer2LabelText;
-	public static int sec2;
+	public static int secLeft;
 
 	void Start () {
 		time_stop = false;
 		counttext = GetComponent<UILabel>();
 		timer2LabelText = timer2Label.GetComponent<UILabel>();
 		// Statics are reset per load because they outlive the scene.
-		sec2 = sec;
-		sec3 = sec;
+		secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
 		surviveSec = 0;
 		totalConsumedTime = 0;
@@ -68,7 +68,7 @@ public class SecDisplayLevel3 : MonoBehaviour {
 		
 		// All counting halts on pause, completion or failure, or when the start time is not
 		// positive.
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) 
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) 
 		{
 			totalConsumedTime += Time.deltaTime;
 			
@@ -84,12 +84,12 @@ public class SecDisplayLevel3 : MonoBehaviour {
 			}
 			
 			// Mirrors the countdown for readers that only see the statics.
-			sec2 = sec;
+			secLeft = sec;
 		}
 	}
 	
 	void LateUpdate () {
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) {
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) {
 			StartCoroutine (Wait ());
 			// At zero with 40 or more speed seconds the level does not fail here; the bar script
 			// completes it instead.

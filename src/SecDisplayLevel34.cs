@@ -11,13 +11,13 @@ public class SecDisplayLevel34 : MonoBehaviour
 
     public static float totalConsumedTime = 0;
 
-    public static int sec2; // it will store the recent timer value
+    public static int secLeft; // it will store the recent timer value
     public static bool notFailOnTimer;
     public int sec;
     
     public GameObject levelfailed;
     public GameObject timer2Label;
-    public static int sec3;  // it will have the constant value of timer
+    public static int startSec;  // it will have the constant value of timer
     public static int surviveSec;
 
 
@@ -35,8 +35,8 @@ public class SecDisplayLevel34 : MonoBehaviour
         timer2LabelText = timer2Label.GetComponent<UILabel>();
 
         // Statics outlive scene loads, so they are reset here for each level.
-        sec2 = sec;
-        sec3 = sec;
+        secLeft = sec;
+        startSec = sec;
         notFailOnTimer = false;
         surviveSec = 0;
 
@@ -85,8 +85,8 @@ public class SecDisplayLevel34 : MonoBehaviour
         timer2LabelText.text = surviveSec.ToString("0");
 
      
-        // sec3 > 0 means a level set to zero seconds never counts down or fails on time.
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        // startSec > 0 means a level set to zero seconds never counts down or fails on time.
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             
             totalConsumedTime += Time.deltaTime;
@@ -101,7 +101,7 @@ public class SecDisplayLevel34 : MonoBehaviour
                 surviveSec++;
             }
             
-            sec2 = sec;
+            secLeft = sec;
 
         }
     }
@@ -109,7 +109,7 @@ public class SecDisplayLevel34 : MonoBehaviour
    private void LateUpdate()
     {
        
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
         
             StartCoroutine(Wait());

@@ -10,12 +10,12 @@ public class SecDisplayLevel35 : MonoBehaviour
 
     public static float totalConsumedTime = 0;
 
-    public static int sec2; // it will store the recent timer value
+    public static int secLeft; // it will store the recent timer value
     public static bool notFailOnTimer;
     public int sec;
     public GameObject levelfailed;
     public GameObject timer2Label;
-    public static int sec3;  // it will have the constant value of timer
+    public static int startSec;  // it will have the constant value of timer
     public static int surviveSec;
 
 
@@ -32,9 +32,9 @@ public class SecDisplayLevel35 : MonoBehaviour
 
         timer2LabelText = timer2Label.GetComponent<UILabel>();
 
-        // sec3 keeps the starting value, so time used = sec3 - sec2.
-        sec2 = sec;
-        sec3 = sec;
+        // startSec keeps the starting value, so time used = startSec - secLeft.
+        secLeft = sec;
+        startSec = sec;
         notFailOnTimer = false;
         surviveSec = 0;
         
@@ -84,7 +84,7 @@ public class SecDisplayLevel35 : MonoBehaviour
 
         // Nothing counts while paused, before start, after the result, or when the timer starts at
         // zero.
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             
             totalConsumedTime += Time.deltaTime;
@@ -100,7 +100,7 @@ public class SecDisplayLevel35 : MonoBehaviour
                 surviveSec++;
             }
             
-            sec2 = sec;
+            secLeft = sec;
 
         }
     }
@@ -108,11 +108,11 @@ public class SecDisplayLevel35 : MonoBehaviour
    private void LateUpdate()
     {
        
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
         
             StartCoroutine(Wait());
-            // Only sets the fail flag; BikeBar35 picks the message from sec2, the coins and
+            // Only sets the fail flag; BikeBar35 picks the message from secLeft, the coins and
             // surviveSec.
             if (sec == 0)
             {

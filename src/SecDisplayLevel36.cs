@@ -10,12 +10,12 @@ public class SecDisplayLevel36 : MonoBehaviour
 
 
     public static float totalConsumedTime = 0;
-    public static int sec2; // it will store the recent timer value
+    public static int secLeft; // it will store the recent timer value
     public static bool notFailOnTimer;
     public int sec;
     public GameObject levelfailed;
     public GameObject timer2Label;
-    public static int sec3;  // it will have the constant value of timer
+    public static int startSec;  // it will have the constant value of timer
     public static int surviveSec;
 
 
@@ -34,8 +34,8 @@ public class SecDisplayLevel36 : MonoBehaviour
 
 
         // Statics last across scenes, so they are reset each time the level starts.
-        sec2 = sec;
-        sec3 = sec;
+        secLeft = sec;
+        startSec = sec;
         notFailOnTimer = false;
         surviveSec = 0;
 
@@ -79,7 +79,7 @@ public class SecDisplayLevel36 : MonoBehaviour
         timer2LabelText.text = surviveSec.ToString("0");
 
         // Stops counting on pause, on either result, or if the timer starts at 0.
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             
             totalConsumedTime += Time.deltaTime;
@@ -93,7 +93,7 @@ public class SecDisplayLevel36 : MonoBehaviour
                 surviveSec++;
             }
             
-            sec2 = sec;
+            secLeft = sec;
 
         }
     }
@@ -101,7 +101,7 @@ public class SecDisplayLevel36 : MonoBehaviour
    private void LateUpdate()
     {
        
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
         
             StartCoroutine(Wait());

@@ -10,12 +10,12 @@ public class SecDisplayLevel37 : MonoBehaviour
 
     public static float totalConsumedTime = 0;
 
-    public static int sec2; // it will store the recent timer value
+    public static int secLeft; // it will store the recent timer value
     public static bool notFailOnTimer;
     public int sec;
     public GameObject levelfailed;
     public GameObject timer2Label;
-    public static int sec3;  // it will have the constant value of timer
+    public static int startSec;  // it will have the constant value of timer
     public static int surviveSec;
 
 
@@ -32,9 +32,9 @@ public class SecDisplayLevel37 : MonoBehaviour
 
         timer2LabelText = timer2Label.GetComponent<UILabel>();
 
-        // Statics are reset per level; sec3 keeps the start value for the elapsed-time message.
-        sec2 = sec;
-        sec3 = sec;
+        // Statics are reset per level; startSec keeps the start value for the elapsed-time message.
+        secLeft = sec;
+        startSec = sec;
         notFailOnTimer = false;
         surviveSec = 0;
         
@@ -79,7 +79,7 @@ public class SecDisplayLevel37 : MonoBehaviour
         timer2LabelText.text = surviveSec.ToString("0");
 
         // Counting stops on pause, on either result, or when the timer starts at 0.
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
             
             totalConsumedTime += Time.deltaTime;
@@ -94,7 +94,7 @@ public class SecDisplayLevel37 : MonoBehaviour
                 surviveSec++;
             }
             
-            sec2 = sec;
+            secLeft = sec;
 
         }
     }
@@ -102,7 +102,7 @@ public class SecDisplayLevel37 : MonoBehaviour
    private void LateUpdate()
     {
        
-        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+        if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
         {
         
             StartCoroutine(Wait());

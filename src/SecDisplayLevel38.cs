@@ -2,19 +2,19 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Level 38 countdown. It publishes the seconds left (sec2), the starting seconds (sec3) and the
-/// time spent at 100 km/h or more (surviveSec) through statics.
+/// Level 38 countdown. It publishes the seconds left (secLeft), the starting seconds (startSec) and
+/// the time spent at 100 km/h or more (surviveSec) through statics.
 /// </summary>
 public class SecDisplayLevel38 : MonoBehaviour
 {
 	public static float totalConsumedTime;
 	public static bool notFailOnTimer;
 
-	public static int sec2;
+	public static int secLeft;
 
 	public int sec;
 
-	public static int sec3;
+	public static int startSec;
 	public static int surviveSec;
 
 	bool time_stop;
@@ -30,8 +30,8 @@ public class SecDisplayLevel38 : MonoBehaviour
 		time_stop = false;
 		counttext = GetComponent<UILabel> ();
 		// The statics are reset here because they keep their values across scene loads.
-		sec2 = sec;
-		sec3 = sec;
+		secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
 
 		surviveSec = 0;
@@ -70,7 +70,7 @@ public class SecDisplayLevel38 : MonoBehaviour
 		counttext.text = sec.ToString ("0");
 
 		// The clock runs only while the race is live, and a start value of 0 never runs it.
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) {
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) {
 			totalConsumedTime += Time.deltaTime;
 
 			if (sec > 0) {
@@ -85,13 +85,13 @@ public class SecDisplayLevel38 : MonoBehaviour
 				}
 				
 			}
-			sec2 = sec;
+			secLeft = sec;
 		}
 	}
 
 	void LateUpdate ()
 	{
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) {			
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) {			
 			StartCoroutine (Wait ());
 
 

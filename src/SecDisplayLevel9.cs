@@ -12,13 +12,13 @@ public class SecDisplayLevel9 : MonoBehaviour
 {
 	public static float totalConsumedTime;
 	public static bool notFailOnTimer;
-	public static int sec2;
+	public static int secLeft;
 	public int sec;
 
 	public GameObject levelfailed;
 	public GameObject timer2Label;
 
-	public static int sec3;
+	public static int startSec;
 	public static int surviveSec;
 
 	private bool time_stop;
@@ -34,10 +34,10 @@ public class SecDisplayLevel9 : MonoBehaviour
 		time_stop = false;
 		counttext = GetComponent<UILabel> ();
 		timer2LabelText = timer2Label.GetComponent<UILabel> ();
-		// sec3 keeps the starting seconds while sec and sec2 count down; statics are reset here
-		// because they outlive scene loads.
-		sec2 = sec;
-		sec3 = sec;
+		// startSec keeps the starting seconds while sec and secLeft count down; statics are reset
+		// here because they outlive scene loads.
+		secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
 		surviveSec = 0;
 		totalConsumedTime = 0;
@@ -81,7 +81,7 @@ public class SecDisplayLevel9 : MonoBehaviour
 		timer2LabelText.text = surviveSec.ToString ("0");
 
 		// A starting value of zero seconds disables both timers entirely.
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) {
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) {
 			totalConsumedTime += Time.deltaTime;
 			if (sec > 0 && WaitForSeconds (1.0f)) 
 			{ 
@@ -92,13 +92,13 @@ public class SecDisplayLevel9 : MonoBehaviour
 			if (SpeedoMeter.speed_kmph >= 100 && WaitForSeconds2 (1.0f)) {
 				surviveSec++;	
 			}
-			sec2 = sec;
+			secLeft = sec;
 		}
 	}
 
 	void LateUpdate()  
 	{
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) 
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) 
 		{
 			StartCoroutine(Wait());
 			// The level fails only if time is up before 25 high-speed seconds; otherwise BikeBar9

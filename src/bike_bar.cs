@@ -51,13 +51,13 @@ public class bike_bar : MonoBehaviour
 			{
 				// Elapsed seconds are the starting seconds minus the seconds remaining, e.g. 60 -
 				// 45 = 15.
-				LevelComplete.reasonText = "You completed in just "+(sec_display.sec3 - sec_display.sec2)+" seconds.";
+				LevelComplete.reasonText = "You completed in just "+(sec_display.startSec - sec_display.secLeft)+" seconds.";
 				PlayerController.thisLevelCash = 1000;
 				if (SceneManager.GetActiveScene().name == "TimeAttack") {
 					// A lower time replaces the record; a stored 0 counts as no record yet, since
 					// GetInt returns 0 when the key is missing.
-					if (PlayerPrefs.GetInt ("TimeAttackRecord") > (sec_display.sec3 - sec_display.sec2) || PlayerPrefs.GetInt ("TimeAttackRecord") == 0) {
-						PlayerPrefs.SetInt ("TimeAttackRecord", sec_display.sec3 - sec_display.sec2);
+					if (PlayerPrefs.GetInt ("TimeAttackRecord") > (sec_display.startSec - sec_display.secLeft) || PlayerPrefs.GetInt ("TimeAttackRecord") == 0) {
+						PlayerPrefs.SetInt ("TimeAttackRecord", sec_display.startSec - sec_display.secLeft);
 					}
 				}
 			}

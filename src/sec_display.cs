@@ -3,19 +3,20 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Countdown for timed levels; sec2 is the static copy other scripts read as the seconds remaining.
+/// Countdown for timed levels; secLeft is the static copy other scripts read as the seconds
+/// remaining.
 /// </summary>
 public class sec_display : MonoBehaviour
 {
 
 	public static float totalConsumedTime;
 	public static bool notFailOnTimer;
-	public static int sec2;
+	public static int secLeft;
 	public int sec;
 
 	public GameObject levelfailed;
 
-	public static int sec3;
+	public static int startSec;
 
 	private bool time_stop;
 	private UILabel counttext;
@@ -27,8 +28,8 @@ public class sec_display : MonoBehaviour
 	{
 		time_stop = false;
 		counttext = GetComponent<UILabel> ();
-		sec2 = sec;
-		sec3 = sec;
+		secLeft = sec;
+		startSec = sec;
 		notFailOnTimer = false;
 		totalConsumedTime = 0;
 	}
@@ -50,24 +51,24 @@ public class sec_display : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		counttext.text = sec2.ToString ("0");
+		counttext.text = secLeft.ToString ("0");
 
 
-			if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0)
+			if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0)
 			{
 				totalConsumedTime += Time.deltaTime;
-				if (sec2 > 0 && WaitForSeconds (1.0f)) 
+				if (secLeft > 0 && WaitForSeconds (1.0f)) 
 				{ 
-					sec2--;
+					secLeft--;
 			}
-				// sec mirrors sec2 so LateUpdate can check for zero.
-				sec = sec2;
+				// sec mirrors secLeft so LateUpdate can check for zero.
+				sec = secLeft;
 			
 			}
 	}
 	void LateUpdate()
 	{
-		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && sec3 > 0) 
+		if (GameController.isStartNow && !GameController.isPaused && !GameController.isLevelComplete && !GameController.isLevelFailed && startSec > 0) 
 		{
 			StartCoroutine(Wait());
 			// notFailOnTimer lets time run out without failing the level; Start always resets it

@@ -24,7 +24,7 @@ public class HudTests
 	/// <summary>Runs frames while the timer shows more than the given seconds left.</summary>
 	static void Until(int secondsLeft)
 	{
-		while (sec_display.sec2 > secondsLeft) Engine.Frame();
+		while (sec_display.secLeft > secondsLeft) Engine.Frame();
 	}
 
 	static float Fill(string sprite) { return GameObject.Find(sprite).GetComponent<UISprite>().fillAmount; }

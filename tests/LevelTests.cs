@@ -299,14 +299,14 @@ public class LevelTests
 		Host.HoldAccelerator();
 		Engine.Run(7f);
 		Assert.True(SpeedoMeter.speed_kmph > 70f);
-		int seconds = sec_display.sec2;
-		while (sec_display.sec2 == seconds) Engine.Frame();
-		seconds = sec_display.sec2;
+		int seconds = sec_display.secLeft;
+		while (sec_display.secLeft == seconds) Engine.Frame();
+		seconds = sec_display.secLeft;
 		int passes = ClosePass.countClosePass;
 		Car("Yellow_Car", 3, 0.125f, 1.4f);
 		Engine.Run(0.9f);
 		Assert.Equal(passes + 1, ClosePass.countClosePass);
-		Assert.Equal(seconds + bonus, sec_display.sec2);
+		Assert.Equal(seconds + bonus, sec_display.secLeft);
 		Assert.Equal("+1", Play.Label("AddedTimer(Clone)"));
 		Engine.Run(1.2f);
 		Assert.Null(GameObject.Find("AddedTimer(Clone)"));

@@ -51,13 +51,13 @@ public class PanelTests
 		Start(13, ("TimeAttackRecord", 40));
 		Play.Click("PauseController.OnPauseClick", 1f);
 		Assert.Equal("Paused", Play.Label("PauseTitle"));
-		int left = SecDisplayLevel1.sec2;
+		int left = SecDisplayLevel1.secLeft;
 		Engine.Run(2f);
-		Assert.Equal(left, SecDisplayLevel1.sec2);
+		Assert.Equal(left, SecDisplayLevel1.secLeft);
 		Play.Click("PauseController.OnResumeClick", 1f);
 		Assert.Null(GameObject.Find("PauseContainer"));
 		Engine.Run(2f);
-		Assert.True(SecDisplayLevel1.sec2 < left);
+		Assert.True(SecDisplayLevel1.secLeft < left);
 
 		PauseController before = Object.FindObjectsOfType<PauseController>()[0];
 		Play.Click("PauseController.OnPauseClick", 1f);
