@@ -28,7 +28,7 @@ public class BikeBar22 : MonoBehaviour
 
 	OpponentController opponentScript;
 
-	UILabel collectedCoins;                                     
+	UILabel achievedTargetLabel;                                     
 
 	void Start ()
 	{
@@ -43,7 +43,7 @@ public class BikeBar22 : MonoBehaviour
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 		
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 		// Only the first opponent gets the speed boost.
 		opponents[0].GetComponent<OpponentController>().max_speed = opponents[0].GetComponent<OpponentController>().max_speed+0.02f;
@@ -55,7 +55,7 @@ public class BikeBar22 : MonoBehaviour
 		// The counter stops updating above 5.
 		if (ClosePass.countClosePass <= 5)                        
 		{
-			collectedCoins.text = "" + ClosePass.countClosePass + "";
+			achievedTargetLabel.text = "" + ClosePass.countClosePass + "";
 		}
 
 		uibike_barSprite.fillAmount = Mathf.InverseLerp(finishPointDistance, 0f, Vector3.Distance(player.transform.position, finishPoint.transform.position));

@@ -30,7 +30,7 @@ public class BikeBar23 : MonoBehaviour
 
 	OpponentController opponentScript;
 
-	UILabel collectedCoins;                                     
+	UILabel achievedTargetLabel;                                     
 
 	void Start ()
 	{
@@ -45,7 +45,7 @@ public class BikeBar23 : MonoBehaviour
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 		
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 		// Only the first opponent gets 0.02 more top speed.
 		opponents[0].GetComponent<OpponentController>().max_speed = opponents[0].GetComponent<OpponentController>().max_speed+0.02f;
@@ -57,7 +57,7 @@ public class BikeBar23 : MonoBehaviour
 		// The counter stops updating above 20.
 		if (PlayerController.countSmashedVehicles <= 20)                         
         {
-			collectedCoins.text = "" + PlayerController.countSmashedVehicles + "";
+			achievedTargetLabel.text = "" + PlayerController.countSmashedVehicles + "";
         }
 
         uibike_barSprite.fillAmount = Mathf.InverseLerp(finishPointDistance, 0f, Vector3.Distance(player.transform.position, finishPoint.transform.position));

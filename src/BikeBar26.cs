@@ -19,7 +19,7 @@ public class BikeBar26 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 	
 	void Start ()
 	{
@@ -31,7 +31,7 @@ public class BikeBar26 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 		// Both checks read the current speeds, so when they start equal both are raised; otherwise
 		// only the faster one gets the extra 0.03.
@@ -51,7 +51,7 @@ public class BikeBar26 : MonoBehaviour {
 		// The label stops updating after 5 and stays showing 5.
 		if (ClosePass.countClosePass <= 5) 
 		{
-			collectedCoins.text = ClosePass.countClosePass + string.Empty;
+			achievedTargetLabel.text = ClosePass.countClosePass + string.Empty;
 		}
 
 		// Fill runs 0 at the start distance to 1 at the finish, clamped to that range.

@@ -18,7 +18,7 @@ public class BikeBar27 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 	
 	void Start ()
 	{
@@ -30,7 +30,7 @@ public class BikeBar27 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 		// Equal starting speeds raise both opponents; unequal ones raise only the faster.
 		if (opponents[0].GetComponent<OpponentController>().max_speed >= opponents[1].GetComponent<OpponentController>().max_speed) 
@@ -48,7 +48,7 @@ public class BikeBar27 : MonoBehaviour {
 	{
 		// Counts above 30 leave the label frozen at 30.
 		if (PlayerController.countSmashedVehicles <= 30) {
-			collectedCoins.text = PlayerController.countSmashedVehicles + string.Empty;
+			achievedTargetLabel.text = PlayerController.countSmashedVehicles + string.Empty;
 		}
 
 		// Clamped 0 to 1, measured straight line to the finish rather than along the track.

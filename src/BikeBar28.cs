@@ -18,7 +18,7 @@ public class BikeBar28 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 
 	void Awake ()
 	{
@@ -27,7 +27,7 @@ public class BikeBar28 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 	}
 
@@ -55,7 +55,7 @@ public class BikeBar28 : MonoBehaviour {
 		// Counts past 10 leave the label showing 10.
 		if (ClosePass.countClosePass <= 10) 
 		{
-			collectedCoins.text = ClosePass.countClosePass + string.Empty;
+			achievedTargetLabel.text = ClosePass.countClosePass + string.Empty;
 		}
 
 		// Fill is 0 at the starting distance and 1 at the finish, clamped.

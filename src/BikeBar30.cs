@@ -19,7 +19,7 @@ public class BikeBar30 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 	
 	void Start ()
 	{
@@ -32,7 +32,7 @@ public class BikeBar30 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 		// Equal speeds raise both; the second check sees the first one's new value.
 		if (opponents[0].GetComponent<OpponentController>().max_speed >= opponents[1].GetComponent<OpponentController>().max_speed) 
@@ -51,7 +51,7 @@ public class BikeBar30 : MonoBehaviour {
 		// The label stops at 5 once the count passes it.
 		if (ClosePass.countClosePass <= 5) 
 		{
-			collectedCoins.text = ClosePass.countClosePass + string.Empty;
+			achievedTargetLabel.text = ClosePass.countClosePass + string.Empty;
 		}
 
 		// Clamped 0 to 1, so driving away from the finish cannot go negative.

@@ -18,7 +18,7 @@ public class BikeBar31 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 	
 	void Start ()
 	{
@@ -31,7 +31,7 @@ public class BikeBar31 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel> ();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel> ();
 
 		// Only the faster opponent gets the 0.03 boost unless the speeds start equal, when both
 		// do.
@@ -50,7 +50,7 @@ public class BikeBar31 : MonoBehaviour {
 	{
 		// Label freezes at 25.
 		if (PlayerController.countSmashedVehicles <= 25) {
-			collectedCoins.text = PlayerController.countSmashedVehicles + string.Empty;
+			achievedTargetLabel.text = PlayerController.countSmashedVehicles + string.Empty;
 		}
 
 		// Fill tracks the straight-line distance to the finish point, clamped 0 to 1.

@@ -18,7 +18,7 @@ public class BikeBar32 : MonoBehaviour {
 	private Vector3 bikeStartPoint;
 	private Vector3 bikeEndPoint;
 	private OpponentController opponentScript;
-	private UILabel collectedCoins;
+	private UILabel achievedTargetLabel;
 
 	void Awake ()
 	{
@@ -27,7 +27,7 @@ public class BikeBar32 : MonoBehaviour {
 		bikeEndPoint = bikeStartPoint;
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel>();
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
 	}
 
@@ -55,7 +55,7 @@ public class BikeBar32 : MonoBehaviour {
 		// Label holds at 10 once the count exceeds it.
 		if (ClosePass.countClosePass <= 10) 
 		{
-			collectedCoins.text = ClosePass.countClosePass + string.Empty;
+			achievedTargetLabel.text = ClosePass.countClosePass + string.Empty;
 		}
 
 		// Fill is 1 at the finish and 0 at or beyond the start distance.

@@ -21,7 +21,7 @@ public class BikeBar37 : MonoBehaviour
     private Vector3 bikeEndPoint;
     private OpponentController opponentScript;
 
-    private UILabel collectedCoins;
+    private UILabel achievedTargetLabel;
 
     private UILabel targetLabel;
 
@@ -31,9 +31,9 @@ public class BikeBar37 : MonoBehaviour
         bikeEndPoint = bikeStartPoint;
         bikeEndPoint.x = -bikeEndPoint.x;
 
-        collectedCoins = achievedTarget.GetComponent<UILabel>();
+        achievedTargetLabel = achievedTarget.GetComponent<UILabel>();
 
-        collectedCoins.text = string.Empty;
+        achievedTargetLabel.text = string.Empty;
     }
 
     void Start()
@@ -61,7 +61,7 @@ public class BikeBar37 : MonoBehaviour
     {
         // The display freezes at 5 close passes.
         if(ClosePass.countClosePass <= 5) {
-                 collectedCoins.text = ClosePass.countClosePass + "";
+                 achievedTargetLabel.text = ClosePass.countClosePass + "";
         }
         
 

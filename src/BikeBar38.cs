@@ -29,7 +29,7 @@ public class BikeBar38 : MonoBehaviour
 
 	OpponentController opponentScript;
 
-	UILabel collectedCoins;
+	UILabel achievedTargetLabel;
 	UILabel targetLabel;
 
 	UILabel achievedTargetLabel2;
@@ -43,8 +43,8 @@ public class BikeBar38 : MonoBehaviour
 		// must be centred on the UI origin.
 		bikeEndPoint.x = -bikeEndPoint.x;
 
-		collectedCoins = achievedTarget.GetComponent<UILabel> ();
-		collectedCoins.text = string.Empty;
+		achievedTargetLabel = achievedTarget.GetComponent<UILabel> ();
+		achievedTargetLabel.text = string.Empty;
 
 		achievedTargetLabel2 = achievedTarget2.GetComponent<UILabel> ();
 		achievedTargetLabel2.text = string.Empty;
@@ -84,7 +84,7 @@ public class BikeBar38 : MonoBehaviour
 		// The counter stops updating past the target, so the label never shows more than 15 (or 35
 		// below).
 		if (ClosePass.countClosePass <= 15) {
-			collectedCoins.text = ClosePass.countClosePass + string.Empty;
+			achievedTargetLabel.text = ClosePass.countClosePass + string.Empty;
 		}
 		if (PlayerController.countSmashedVehicles <= 35) {
 			achievedTargetLabel2.text = PlayerController.countSmashedVehicles + string.Empty;
