@@ -39,11 +39,11 @@ public class UIViewport : MonoBehaviour
 
 				// Orthographic size follows the region's share of screen height, e.g. a region
 				// half the screen tall with fullSize 1 gives size 0.5.
-				float aspect = rect.height * fullSize;
+				float size = rect.height * fullSize;
 
 				// Assigned only on change.
 				if (rect != mCam.rect) mCam.rect = rect;
-				if (mCam.orthographicSize != aspect) mCam.orthographicSize = aspect;
+				if (mCam.orthographicSize != size) mCam.orthographicSize = size;
 				mCam.enabled = true;
 			}
 			else
