@@ -96,9 +96,9 @@ public class InAppController : MonoBehaviour {
             foreach (TweenRotation tween in tweenRots) {
                 tween.PlayReverse();
             }
-            TweenRotation[] tp = shopWindow.GetComponentsInChildren<TweenRotation>();
+            TweenRotation[] shopTweenRots = shopWindow.GetComponentsInChildren<TweenRotation>();
 
-            foreach (TweenRotation tween in tp) {
+            foreach (TweenRotation tween in shopTweenRots) {
                 tween.PlayForward();
             }
         }
