@@ -28,7 +28,6 @@ public class WWWExample : MonoBehaviour
         WWW www = new WWW(url);
         yield return www;
 
-        Renderer renderer = GetComponent<Renderer>();
-        renderer.material.mainTexture = www.texture;
+        GetComponent<Renderer>().material.mainTexture = www.texture;
     }
 }
